@@ -632,6 +632,11 @@ namespace WebCam {
 			public Button bt;
 			public CheckBox rec;
 			public TextBox tErr;
+			public string courierCode;
+			public int CHKMode;
+			public string BOXXY;
+			public int BoxSize;
+			public Mat MCT;
 		}
 		private void VideoView(object obj) {
 			// Runs on a worker thread. Only the rotation happens there, and decoding is marshalled

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using OpenCvSharp;
 using OpenCvSharp.Extensions;
+using static WebCam.frmCameraSetting;
 
 
 namespace WebCam
@@ -266,7 +267,7 @@ namespace WebCam
             {
                 if (handle.tx.Text != "") handle.vi.Focus = double.Parse(handle.tx.Text);
                 if (handle.txB.Text != "") handle.vi.Brightness = double.Parse(handle.txB.Text);
-                handle.vi.Set(VideoCaptureProperties.Autofocus, 1);
+                handle.vi.Set(VideoCaptureProperties.AutoFocus, 1);
 
                 handle.vi.AutoFocus = true;
             }

@@ -4,6 +4,7 @@ using MetroFramework.Controls;
 using Newtonsoft.Json;
 using OpenCvSharp;
 using OpenCvSharp.Extensions;
+using static WebCam.frmCameraSetting;
 using Renci.SshNet;
 using System;
 using System.Drawing;

@@ -15,7 +15,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Speech.Synthesis;
 using Renci.SshNet;
-using MetroFramework.Components;
 using System.Data;
 using System.Diagnostics;
 using WebCam.Properties;

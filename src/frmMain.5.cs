@@ -1,5 +1,4 @@
 using DirectShowLib;
-using MetroFramework.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using OpenCvSharp;

@@ -1,4 +1,3 @@
-using MetroFramework;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using OpenCvSharp;

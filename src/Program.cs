@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+namespace WebCam
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            string msg = "";
+            if (!C003.LOGIN(ref msg))
+            {
+                MessageBox.Show(msg, "로그인");
+                return;
+            }
+            Application.Run(new frmMain());
+        }
+    }
+}
