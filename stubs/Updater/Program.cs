@@ -1,0 +1,13 @@
+// Stand-in for the maker's updater (not to be had). It updates nothing: it only records that it
+// was started, and with which arguments, in Updater.log beside it.
+using System;
+using System.IO;
+
+class Updater
+{
+    static void Main(string[] args)
+    {
+        File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Updater.log"),
+            DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " started: " + string.Join(" ", args) + Environment.NewLine);
+    }
+}
