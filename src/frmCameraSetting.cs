@@ -316,7 +316,7 @@ namespace WebCam {
 			int w1 = 0, boxSizeW = 0, errCnt = 0, errCnt1 = 0; bool errAdd = false;
 			Mat LoadImgC = new Mat();
 			Mat matchImg = new Mat();
-			if (System.IO.File.Exists(Application.StartupPath + "\\Match.Jpg")) matchImg = new Mat(Application.StartupPath + "\\Match.Jpg", ImreadModes.Color);
+			if (System.IO.File.Exists(Application.StartupPath + "\\Match.Jpg")) matchImg = new Mat(System.IO.Path.Combine(Application.StartupPath, "Match.Jpg"), ImreadModes.Color);
 			W = vi.FrameWidth / 2;
 			// Integer division runs first, so 1944 / 5 * 2 = 388 * 2 = 776. W at 2592 is 1296.
 			H = vi.FrameHeight / 5 * 2;
@@ -428,7 +428,6 @@ namespace WebCam {
 					}));
 				}
 				try {
-					Cv2.WaitKey();
 					vi.Read(LoadImg);
 					if (LoadImg.Empty()) {
 						return;
@@ -586,7 +585,7 @@ namespace WebCam {
 							GRMODE = "";
 							if (Mrect.Width > 10 && Mrect.Height > 10 && Mrect.X >= 0 && Mrect.Y >= 0) {
 								LoadImg[Mrect].CopyTo(matchImg);
-								LoadImg[Mrect].SaveImage(Application.StartupPath + "\\Match.Jpg");
+								LoadImg[Mrect].SaveImage(System.IO.Path.Combine(Application.StartupPath, "Match.Jpg"));
 							}
 						}
 						g.DrawRectangle(pen1, rXY.X, rXY.Y, rXY.Width, rXY.Height);
@@ -601,6 +600,7 @@ namespace WebCam {
 				if (t_msec < 0) t_msec = 1;
 				msec += Environment.TickCount - i;
 				Cv2.WaitKey(1);
+				Application.DoEvents();
 			}
 			PIC.Image = Image.FromFile("NoVideo.JPG");
 			MW = 1170; MH = 570;

@@ -47,7 +47,7 @@ namespace WebCam
             handle.vi = new VideoCapture(handle.vid, VideoCaptureAPIs.DSHOW);
             // Zero width and height are taken as no camera, and the thread ends before any file is
             // made.
-            if (handle.vi.FrameWidth ==0 && handle.vi.FrameHeight ==0)  return;
+            if (handle.vi.FrameWidth ==0 && handle.vi.FrameHeight ==0) { isRun[handle.idx] = false; return; }
 
             // These are requested sizes. The driver may choose another, so the layout below uses
             // the size read back.
@@ -555,7 +555,7 @@ namespace WebCam
                     // go to VOD\P_name.INI. The P_ prefix is dropped only after the closing fields
                     // are written, so a file without it is finished.
                     InvoiceNum = "C" + handle.idx.ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                    writer.Open(Application.StartupPath + @"\VOD\" + InvoiceNum + ".avi", FourCC.DIVX, 6, Sz);
+                    writer.Open(Path.Combine(Application.StartupPath, "VOD", InvoiceNum + ".avi"), FourCC.DIVX, 6, Sz);
                     // These are the starting values. TransNoRead Y means no waybill is confirmed
                     // yet, and BOXXY stores the search area as x,y,w,h in the same form the BOXXY
                     // setting accepts.
@@ -604,7 +604,7 @@ namespace WebCam
                         Sz.Width = frame.Width;
                         Sz.Height = frame.Height;
                         InvoiceNum = "C" + handle.idx.ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                        writer.Open(Application.StartupPath + @"\VOD\" + InvoiceNum + ".avi", FourCC.DIVX, 6, Sz);
+                        writer.Open(Path.Combine(Application.StartupPath, "VOD", InvoiceNum + ".avi"), FourCC.DIVX, 6, Sz);
                         C001._iniWrite("SET", "REC", "R", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         C001._iniWrite("SET", "Connect", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         C001._iniWrite("SET", "invoice_location", handle.Box.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");

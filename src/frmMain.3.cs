@@ -240,6 +240,7 @@ namespace WebCam
             {
                 // Waits about 100 ms per pass so the loop does not spin at full speed.
                 Cv2.WaitKey(100);
+                Application.DoEvents();
             }
 
             M_Mode = "";

@@ -514,9 +514,10 @@ namespace WebCam
                     {
                         break;
                     }
-                    // Cv2.WaitKey serves as the delay here, and it also processes OpenCV window
-                    // events while waiting.
+                    // Cv2.WaitKey serves as the delay here; DoEvents processes the window messages
+                    // while waiting.
                     Cv2.WaitKey(100);
+                    Application.DoEvents();
                     scnt++;
                 }
             }

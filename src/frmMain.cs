@@ -510,7 +510,7 @@ namespace WebCam
                 {
                     foreach (string fn in ParameterFiles)
                     {
-                        string mn = fn.Replace("\\VOD\\P_", "\\VOD\\");
+                        string mn = Path.Combine(Path.GetDirectoryName(fn), Path.GetFileName(fn).Substring(2));
                         File.Move(fn, mn);
                     }
                 }

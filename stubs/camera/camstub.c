@@ -4,7 +4,9 @@
  * the folder named by WEBCAM_DIR (default: "webcams" beside this library), the same list that
  * the DirectShowLib stand-in shows. It is opened through the real videoio_VideoCapture_new2;
  * reads are paced to the clip's frame rate and start again at its end, as a camera keeps
- * delivering. */
+ * delivering. The DirectShowLib stand-in lists the cameras through camstub_device_name, so this
+ * library is loaded before any OpenCV call; it then loads OpenCV with RTLD_DEEPBIND, so that
+ * OpenCV's bundled libjpeg is not mixed up with the system one that libgdiplus loaded first. */
 #define _GNU_SOURCE
 #include <dirent.h>
 #include <dlfcn.h>
@@ -31,7 +33,7 @@ static void *sym(const char *name)
         if (slash) slash[1] = 0; else here[0] = 0;
         char path[4200];
         snprintf(path, sizeof path, "%slibOpenCvSharpExtern.so", here);
-        real = dlopen(path, RTLD_NOW | RTLD_GLOBAL);
+        real = dlopen(path, RTLD_NOW | RTLD_DEEPBIND);
         if (!real) { fprintf(stderr, "camstub: %s\n", dlerror()); return NULL; }
     }
     return dlsym(real, name);
@@ -50,20 +52,29 @@ static int by_name(const struct dirent **a, const struct dirent **b)
 
 static int only_videos(const struct dirent *d) { return is_video(d->d_name); }
 
-int videoio_VideoCapture_new3(int device, int apiPreference, void **returnValue)
+__attribute__((constructor)) static void load_opencv(void) { sym("videoio_VideoCapture_new2"); }
+
+/* Writes the file name of camera n into buf; returns 0 when there is no camera n. */
+int camstub_device_name(int device, char *buf, int len)
 {
-    char dir[4200], file[8400];
+    char dir[4200];
     const char *env = getenv("WEBCAM_DIR");
     if (env && *env) snprintf(dir, sizeof dir, "%s", env);
-    else { sym("videoio_VideoCapture_new2"); snprintf(dir, sizeof dir, "%swebcams", here); }
+    else snprintf(dir, sizeof dir, "%swebcams", here);
     struct dirent **list;
-    int n = scandir(dir, &list, only_videos, by_name);
-    file[0] = 0;
+    int n = scandir(dir, &list, only_videos, by_name), found = 0;
     for (int i = 0; i < n; i++) {
-        if (i == device) snprintf(file, sizeof file, "%s/%s", dir, list[i]->d_name);
+        if (i == device) { snprintf(buf, len, "%s/%s", dir, list[i]->d_name); found = 1; }
         free(list[i]);
     }
     if (n > 0) free(list);
+    return found;
+}
+
+int videoio_VideoCapture_new3(int device, int apiPreference, void **returnValue)
+{
+    char file[8400] = "";
+    camstub_device_name(device, file, sizeof file);
     /* No such camera: an empty name gives a capture that is not opened (width 0). */
     return ((new2_fn)sym("videoio_VideoCapture_new2"))(file, 0, returnValue);
 }
