@@ -9,5 +9,9 @@ if [ -z "$DISPLAY" ]; then
   pgrep -f "Xvfb :98" >/dev/null || { Xvfb :98 -screen 0 1600x1000x24 >/dev/null 2>&1 & sleep 1; }
 fi
 export MONO_IOMAP=all
+# The stand-in cameras: a waybill that passes courier 02's rule and one with a wrong check digit.
+mkdir -p bin/tests/webcams
+[ -f bin/tests/webcams/DeskCam_SN0001.avi ] || mono bin/ClipGen.exe bin/tests/webcams/DeskCam_SN0001.avi 123456789013 bin/tests/SN0001.JPG
+[ -f bin/tests/webcams/SideCam_SN0002.avi ] || mono bin/ClipGen.exe bin/tests/webcams/SideCam_SN0002.avi 123456789014 bin/tests/SN0002.JPG
 cd bin/tests
-mono xunit.console.exe WebCam.Tests.dll -parallel none "$@"
+mono xunit.console.exe WebCam.Tests.dll -parallel none -noshadow "$@"

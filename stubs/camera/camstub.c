@@ -52,7 +52,13 @@ static int by_name(const struct dirent **a, const struct dirent **b)
 
 static int only_videos(const struct dirent *d) { return is_video(d->d_name); }
 
-__attribute__((constructor)) static void load_opencv(void) { sym("videoio_VideoCapture_new2"); }
+/* The program opens no OpenCV window, so OpenCV gets no UI backend: Cv2.WaitKey would otherwise
+ * start GTK on a camera thread, and GTK's exit-time clean-up then crashes the process. */
+__attribute__((constructor)) static void load_opencv(void)
+{
+    setenv("OPENCV_UI_BACKEND", "NONE", 0);
+    sym("videoio_VideoCapture_new2");
+}
 
 /* Writes the file name of camera n into buf; returns 0 when there is no camera n. */
 int camstub_device_name(int device, char *buf, int len)

@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using WebCam;
+using Xunit;
+
+public class RecordingTests
+{
+    /// <summary>Signs in with minutes, saves the stand-in camera's settings as the dialog does, and opens the main window.</summary>
+    internal static frmMain OpenMain(string user = "desk1", string password = "desk1pw")
+    {
+        string msg = "";
+        Assert.True(Stand.SignIn(user, password, ref msg), msg);
+        Stand.Grant(user, 6000, 3000);
+        foreach (string serial in new[] { "SN0001", "SN0002" })
+        {
+            string ini = Stand.Dir + "\\CAMSet.ini";
+            C001._iniWrite(serial, "AutoFocus", "false", ini);
+            C001._iniWrite(serial, "FourCC", "MJPG", ini);
+            C001._iniWrite(serial, "ATX", "0", ini);
+            C001._iniWrite(serial, "BTX", "128", ini);
+            C001._iniWrite(serial, "VCHK", "true", ini);
+            C001._iniWrite(serial, "Size", "1920*1080", ini);
+            C001._iniWrite(serial, "Box", "상", ini);
+            C001._iniWrite(serial, "BoxSize", "중", ini);
+            C001._iniWrite(serial, "MIMG", serial + ".JPG", ini);
+            C001._iniWrite(serial, "BOXXY", "480,1,960,507", ini);
+        }
+        for (int i = 0; i < 4; i++) C001._iniWrite(i.ToString(), null, null, Stand.Dir + "\\Config.ini");
+        // No upload run during these tests: the upload timer starts only with a server list.
+        C003.FLS = null;
+        var main = new frmMain();
+        main.Show();
+        Application.DoEvents();
+        return main;
+    }
+
+    /// <summary>Starts camera slot 1 on the given stand-in camera with courier 02 and returns the first finished clip's INI.</summary>
+    internal static string RecordOneClip(frmMain main, string camera, bool recognise)
+    {
+        Stand.Field<ComboBox>(main, "cboVDNM1").Text = camera;
+        Stand.Field<ComboBox>(main, "cboCourier1").SelectedIndex = 2;
+        Stand.Field<CheckBox>(main, "chk1Recog").Checked = recognise;
+        Stand.Call(main, "butS_Click", null, null);
+        string vod = Path.Combine(Stand.Dir, "VOD");
+        Assert.True(Stand.Pump(() => Directory.GetFiles(vod, "C0_*.INI").Any(), 90), "no clip finished");
+        Stand.Call(main, "butE_Click", null, null);
+        Assert.False(main.isRun[0]);
+        return Directory.GetFiles(vod, "C0_*.INI").OrderBy(f => f).First();
+    }
+
+    [Fact]
+    public void RecordsAClipWhileTheBoxCoversTheMark()
+    {
+        Stand.EmptyVod();
+        using (frmMain main = OpenMain())
+        {
+            string ini = RecordOneClip(main, "DeskCam", false);
+            Assert.Equal("E", C001._iniGet("SET", "REC", ini));
+            Assert.Equal("N", C001._iniGet("SET", "Connect", ini));
+            Assert.Equal("02", C001._iniGet("SET", "CourierCode", ini));
+            Assert.Equal("0", C001._iniGet("SET", "invoice_location", ini));
+            Assert.Equal("480,1,960,507", C001._iniGet("SET", "BOXXY", ini));
+            Assert.NotEqual("(NONE)", C001._iniGet("SET", "rec_end_dts", ini));
+            Assert.True(int.Parse(C001._iniGet("SET", "TIME", ini)) >= 3);
+            Assert.True(new FileInfo(Path.ChangeExtension(ini, ".avi")).Length > 0);
+            Assert.True(Stand.Field<Button>(main, "butS").Enabled);
+        }
+    }
+
+    [Fact]
+    public void LeftoverClipsAreRestoredAtStart()
+    {
+        string vod = Stand.EmptyVod();
+        File.WriteAllText(Path.Combine(vod, "P_C1_20260101120000.INI"), "[SET]\nREC=R\n");
+        File.WriteAllText(Path.Combine(vod, "C2_20260101120000.INI"), "[SET]\nREC=R\n");
+        using (OpenMain())
+        {
+            Assert.False(File.Exists(Path.Combine(vod, "P_C1_20260101120000.INI")));
+            Assert.Equal("E", C001._iniGet("SET", "REC", Path.Combine(vod, "C1_20260101120000.INI")));
+            Assert.Equal("E", C001._iniGet("SET", "REC", Path.Combine(vod, "C2_20260101120000.INI")));
+        }
+    }
+}
