@@ -782,9 +782,9 @@ namespace WebCam
                 {
                     foreach (var item in USEDIRKFILE)
                     {
-                        // This maps the INI back to its video. For example, VOD\T_C1.INI becomes
-                        // VOD\C1.avi.
-                        string SS1 = item.Replace("\\VOD\\T_", "\\VOD\\").Replace(".INI", ".avi");
+                        // This maps the INI back to its video in the same folder. For example,
+                        // T_C1.INI becomes C1.avi.
+                        string SS1 = Path.Combine(Path.GetDirectoryName(item), Path.GetFileName(item).Substring(2)).Replace(".INI", ".avi");
                         // 서버에서 처리된 영상 파일 조회
                         StringBuilder sb = new StringBuilder();
                         StringWriter sw = new StringWriter(sb);
@@ -828,7 +828,7 @@ namespace WebCam
                 {
                     foreach (var item in USEDIRKFILE)
                     {
-                        string SS1 = item.Replace("\\VOD\\N_", "\\VOD\\").Replace(".INI", ".avi");
+                        string SS1 = Path.Combine(Path.GetDirectoryName(item), Path.GetFileName(item).Substring(2)).Replace(".INI", ".avi");
                         File.Delete(SS1); //영상파일
                         File.Delete(item); //INI
                     }

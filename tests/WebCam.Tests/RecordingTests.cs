@@ -50,12 +50,14 @@ public class RecordingTests
     }
 
     [Fact]
-    public void RecordsAClipWhileTheBoxCoversTheMark()
+    public void RecordsAClipWhileTheBoxCoversTheMarkAndReadsItsWaybill()
     {
         Stand.EmptyVod();
         using (frmMain main = OpenMain())
         {
-            string ini = RecordOneClip(main, "DeskCam", false);
+            string ini = RecordOneClip(main, "DeskCam", true);
+            Assert.Equal("123456789013", C001._iniGet("SET", "TransNo", ini));
+            Assert.Equal("N", C001._iniGet("SET", "TransNoRead", ini));
             Assert.Equal("E", C001._iniGet("SET", "REC", ini));
             Assert.Equal("N", C001._iniGet("SET", "Connect", ini));
             Assert.Equal("02", C001._iniGet("SET", "CourierCode", ini));
