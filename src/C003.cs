@@ -74,15 +74,9 @@ namespace WebCam
             PWD = C001._iniGet("LOGIN", "PWD", Application.StartupPath + "\\Config.ini");
             try
             {
-                JObject jo = Post("/api/token/", new NameValueCollection { { "user_id", UID }, { "password", PWD } });
-                if (jo["code"].ToString() != "pass")
-                {
-                    msg = jo["messages"] != null ? jo["messages"].ToString() : "로그인 실패";
-                    return false;
-                }
-                token = jo["data"]["access_token"].ToString();
+                if (!TOKEN(ref msg)) return false;
 
-                jo = Post("/api/shop_info/", new NameValueCollection { { "user_id", UID } });
+                JObject jo = Post("/api/shop_info/", new NameValueCollection { { "user_id", UID } });
                 if (jo["code"].ToString() != "pass")
                 {
                     msg = jo["messages"] != null ? jo["messages"].ToString() : "매장 정보 로드 오류";
@@ -180,13 +174,36 @@ namespace WebCam
                 SNO = BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(ComputerName + mac))).Replace("-", "").Substring(0, 16);
         }
 
-        private static JObject Post(string api, NameValueCollection values)
+        /// <summary>Signs in with UID and PWD and keeps the token for the later calls.</summary>
+        private static bool TOKEN(ref string msg)
+        {
+            token = "";
+            JObject jo = Post("/api/token/", new NameValueCollection { { "user_id", UID }, { "password", PWD } });
+            if (jo["code"].ToString() != "pass")
+            {
+                msg = jo["messages"] != null ? jo["messages"].ToString() : "로그인 실패";
+                return false;
+            }
+            token = jo["data"]["access_token"].ToString();
+            return true;
+        }
+
+        /// <summary>Posts the form with the bearer token; a token the server no longer knows (401) is renewed once.</summary>
+        private static JObject Post(string api, NameValueCollection values, bool renew = true)
         {
             WebClient wc = new WebClient();
             wc.Headers.Clear();
             if (token != "") wc.Headers.Add("Authorization", "Bearer " + token);
-            byte[] response = wc.UploadValues(C001.urlstr + api, "POST", values);
-            return JObject.Parse(Encoding.UTF8.GetString(response));
+            try
+            {
+                return JObject.Parse(Encoding.UTF8.GetString(wc.UploadValues(C001.urlstr + api, "POST", values)));
+            }
+            catch (WebException ex) when (renew && token != "" && (ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.Unauthorized)
+            {
+                string msg = "";
+                if (!TOKEN(ref msg)) throw;
+                return Post(api, values, false);
+            }
         }
     }
 }

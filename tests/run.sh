@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build WebCam.sln -v q -nologo
+pkill -f ApiStub.exe || true   # a fresh API stand-in: every account unpaid
 bash stubs/services.sh
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:98

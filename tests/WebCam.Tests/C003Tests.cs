@@ -33,5 +33,11 @@ public class C003Tests
         Assert.True(C003.ServiceCheckLoad());
         Assert.Equal(0, C003.SCHK.remain_min);
         Assert.Equal(5, C003.SCHK.stop_set_min);
+
+        // A token that the server no longer knows is renewed.
+        string old = C003.token;
+        Stand.Stub("/stub/revoke");
+        Assert.True(C003.ServiceCheckLoad(), C003.SCHK.message);
+        Assert.NotEqual(old, C003.token);
     }
 }
