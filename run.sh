@@ -8,7 +8,7 @@ dotnet build WebCam.sln -v q -nologo
 bash stubs/services.sh
 if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
-  pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1600x1000x24 & sleep 1; }
+  pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 & sleep 1; }
 fi
 export MONO_IOMAP=all WEBCAM_DIR="${WEBCAM_DIR:-$PWD/bin/webcams}"
 mkdir -p "$WEBCAM_DIR"

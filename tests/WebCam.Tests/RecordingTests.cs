@@ -35,12 +35,12 @@ public class RecordingTests
         return main;
     }
 
-    /// <summary>Starts camera slot 1 on the given stand-in camera with courier 02 and returns the first finished clip's INI.</summary>
-    internal static string RecordOneClip(frmMain main, string camera, bool recognise)
+    /// <summary>Starts camera slot 1 on the given stand-in camera with courier 02 and waybill recognition, and returns the first finished clip's INI.</summary>
+    static string RecordOneClip(frmMain main, string camera)
     {
         Stand.Field<ComboBox>(main, "cboVDNM1").Text = camera;
         Stand.Field<ComboBox>(main, "cboCourier1").SelectedIndex = 2;
-        Stand.Field<CheckBox>(main, "chk1Recog").Checked = recognise;
+        Stand.Field<CheckBox>(main, "chk1Recog").Checked = true;
         Stand.Call(main, "butS_Click", null, null);
         string vod = Path.Combine(Stand.Dir, "VOD");
         Assert.True(Stand.Pump(() => Directory.GetFiles(vod, "C0_*.INI").Any(), 90), "no clip finished");
@@ -55,7 +55,7 @@ public class RecordingTests
         Stand.EmptyVod();
         using (frmMain main = OpenMain())
         {
-            string ini = RecordOneClip(main, "DeskCam", true);
+            string ini = RecordOneClip(main, "DeskCam");
             Assert.Equal("123456789013", C001._iniGet("SET", "TransNo", ini));
             Assert.Equal("N", C001._iniGet("SET", "TransNoRead", ini));
             Assert.Equal("E", C001._iniGet("SET", "REC", ini));
