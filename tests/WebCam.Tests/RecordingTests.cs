@@ -27,6 +27,7 @@ public class RecordingTests
             C001._iniWrite(serial, "BOXXY", "480,1,960,507", ini);
         }
         for (int i = 0; i < 4; i++) C001._iniWrite(i.ToString(), null, null, Stand.Dir + "\\Config.ini");
+        Directory.CreateDirectory(Path.Combine(Stand.Dir, "VOD"));
         // No upload run during these tests: the upload timer starts only with a server list.
         C003.FLS = null;
         var main = new frmMain();
