@@ -30,16 +30,30 @@ namespace WebCam
             {
                 if (!File.Exists(path)) return "(NONE)";
                 bool inSection = false;
-                foreach (string raw in File.ReadAllLines(path, Encoding.UTF8))
+                foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
                 {
-                    string line = raw.Trim();
-                    if (line.StartsWith("[") && line.EndsWith("]"))
-                        inSection = string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
-                    else if (inSection && line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    string name = SectionOf(line);
+                    if (name != null)
+                        inSection = string.Equals(name, section, StringComparison.OrdinalIgnoreCase);
+                    else if (inSection && IsKey(line, key))
                         return line.Substring(line.IndexOf('=') + 1).Trim();
                 }
                 return "(NONE)";
             }
+        }
+
+        /// <summary>The section name of a "[name]" line, or null for any other line.</summary>
+        private static string SectionOf(string line)
+        {
+            line = line.Trim();
+            return line.StartsWith("[") && line.EndsWith("]") ? line.Substring(1, line.Length - 2).Trim() : null;
+        }
+
+        /// <summary>Whether the line is "key=value" for this key.</summary>
+        private static bool IsKey(string line, string key)
+        {
+            int eq = line.IndexOf('=');
+            return eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>Sets key in section to value. A null key removes the whole section, a null value the key.</summary>
@@ -51,10 +65,10 @@ namespace WebCam
                 int start = -1, end = lines.Count;
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string line = lines[i].Trim();
-                    if (!(line.StartsWith("[") && line.EndsWith("]"))) continue;
+                    string name = SectionOf(lines[i]);
+                    if (name == null) continue;
                     if (start >= 0) { end = i; break; }
-                    if (string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase)) start = i;
+                    if (string.Equals(name, section, StringComparison.OrdinalIgnoreCase)) start = i;
                 }
                 if (key == null)
                 {
@@ -70,11 +84,8 @@ namespace WebCam
                         end = lines.Count;
                     }
                     int found = -1;
-                    for (int i = start + 1; i < end; i++)
-                    {
-                        string line = lines[i];
-                        if (line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase)) { found = i; break; }
-                    }
+                    for (int i = start + 1; i < end && found < 0; i++)
+                        if (IsKey(lines[i], key)) found = i;
                     if (value == null) { if (found >= 0) lines.RemoveAt(found); }
                     else if (found >= 0) lines[found] = key + "=" + value;
                     else lines.Insert(end, key + "=" + value);
