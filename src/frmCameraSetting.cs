@@ -74,6 +74,7 @@ namespace WebCam {
 		private bool brightChange = false;
 		private bool detailView = false;
 		private bool loadComplete = false;
+		private bool restartView = false;
 		private Panel panPIC;
 		private string AutoChkMode = "";
 		private int viewCnt = 3;
@@ -203,13 +204,15 @@ namespace WebCam {
 			if (tb_Bright.Text.Equals("(NONE)")) tb_Bright.Text = "0";
 
 
-			// Devices whose VendorID contains VID_046D get focus 0..250 and brightness 0..255. A
-			// stored brightness of 0 becomes 128 for them.
+			// Devices whose VendorID contains VID_046D get focus 0..250 and brightness 0..255. The
+			// stored brightness, clamped to 100 above, is read again for that range, and a missing
+			// one or 0 becomes 128 for them.
 			if (main.dicDevice[cb_CameraName.Text].VendorID.ToUpper().IndexOf("VID_046D") >= 0) {
 				trackBar_Focus.Maximum = 250;
 				trackBar_Bright.Minimum = 0;
 				trackBar_Bright.Maximum = 255;
-				if (tb_Bright.Text == "0") tb_Bright.Text = "128";
+				tb_Bright.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
+				if (tb_Bright.Text == "0" || tb_Bright.Text.Equals("(NONE)")) tb_Bright.Text = "128";
 			}
 			cb_AutoFocus_CheckedChanged(null, null);
 			cboXY.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "Box", Application.StartupPath + "\\CAMSet.ini");
@@ -304,6 +307,7 @@ namespace WebCam {
 		private void RecogBarcode(int index) {
 			int msec = 0;
 			loadComplete = false;
+			restartView = false;
 			VideoCapture vi = new VideoCapture(index, VideoCaptureAPIs.DSHOW);
 			var pen1 = new Pen(Color.Green, 9);
 			var brushBlack = new SolidBrush(Color.Red);
@@ -322,6 +326,7 @@ namespace WebCam {
 			H = vi.FrameHeight / 5 * 2;
 			// A width of 0 means the capture did not open.
 			if (vi.FrameWidth == 0) {
+				vi.Dispose();
 				MessageBox.Show("카메라를 열수 없습니다. 카메라 연결을 확인해 주세요");
 				return;
 			}
@@ -430,6 +435,7 @@ namespace WebCam {
 				try {
 					vi.Read(LoadImg);
 					if (LoadImg.Empty()) {
+						vi.Dispose();
 						return;
 					}
 				}
@@ -525,6 +531,8 @@ namespace WebCam {
 						else {
 							if (w1 == viewCnt) {
 								vid_View vid_a = new vid_View();
+								// Each worker gets its own copy, since it rotates the image in place.
+								LoadImgC = new Mat();
 								LoadImg[rXY].CopyTo(LoadImgC);
 								vid_a.LoadImg = LoadImgC;
 								vid_a.vid = DateTime.Now.ToString("yyyyMMddHHmmssfff");
@@ -549,6 +557,7 @@ namespace WebCam {
 								var bb1 = new SolidBrush(Color.Yellow);
 								string ss1 = "포커스 조정중......";
 								g.DrawString(ss1, f, bb1, new PointF(LoadImg.Width / 2 - 400, LoadImg.Height / 2 - 300));
+								f.Dispose(); bb1.Dispose();
 							}
 						}
 						// A decoded text of 12 or more characters draws the box green and counts
@@ -593,7 +602,9 @@ namespace WebCam {
 						// frees the last one.
 						if (PIC.Image != null) PIC.Image.Dispose();
 						PIC.Image = (Image)image;
+						fm.Dispose(); bm.Dispose();
 					}
+					f1.Dispose(); bb.Dispose();
 				}
 				w1++;
 				int t_msec = sleepTime - (Environment.TickCount - i);
@@ -607,6 +618,13 @@ namespace WebCam {
 			ReSize();
 			vi.Release();
 			vi.Dispose();
+			// A setting changed while the preview ran stopped this loop; it starts again once its
+			// capture is closed.
+			if (restartView) {
+				restartView = false;
+				M_Mode = "";
+				RecogBarcode(index);
+			}
 		}
 		public struct vid_View {
 			public Mat LoadImg;
@@ -681,9 +699,7 @@ namespace WebCam {
 		private void tb_Bright_KeyPress(object sender, KeyPressEventArgs e) {
 			if (!Char.IsDigit(e.KeyChar) &&
 				e.KeyChar != Convert.ToChar(Keys.Back) &&
-				e.KeyChar != Convert.ToChar(Keys.Subtract) &&
-				e.KeyChar != Convert.ToChar(Keys.OemMinus) &&
-				e.KeyChar != Convert.ToChar(Keys.Insert)) {
+				e.KeyChar != '-') {
 				e.Handled = true;
 			}
 		}
@@ -769,11 +785,10 @@ namespace WebCam {
 					M_Mode = "P";
 					isRestart = true;
 				}
-				dicCamera[cb_CameraName.SelectedIndex].AutoFocus = true;
-				if (isRestart) {
-					M_Mode = "";
-					RecogBarcode(cb_CameraName.SelectedIndex);
-				}
+				// The preview sets auto focus on the capture it opens; dicCamera may hold no capture.
+				if (dicCamera.TryGetValue(cb_CameraName.SelectedIndex, out VideoCapture camera) && camera != null) camera.AutoFocus = true;
+				// The running preview is further down this call stack: it ends and starts again.
+				if (isRestart) restartView = true;
 			}
 			else {
 				tb_Focus.Enabled = true;
@@ -789,10 +804,8 @@ namespace WebCam {
 				isRestart = true;
 			}
 
-			if (isRestart) {
-				M_Mode = "";
-				RecogBarcode(cb_CameraName.SelectedIndex);
-			}
+			// The running preview is further down this call stack: it ends and starts again.
+			if (isRestart) restartView = true;
 		}
 
 
@@ -975,7 +988,7 @@ namespace WebCam {
 							rXY.X = 1;
 							rXY.Y = (int)(LoadImg.Height * perBoxHeightSub / 2);
 							rXY.Width = (H + (H / 4)); if (((LoadImg.Height * 1.0) / LoadImg.Width) < 0.7) rXY.Width = (H + (H / 2));
-							rXY.Width -= (int)(rXY.Width * perBoxWidthSub); rXY.Width += 250;
+							rXY.Width -= (int)(rXY.Width * perBoxWidthSub); rXY.Width += 150;
 							rXY.Height = LoadImg.Height - (int)(LoadImg.Height * perBoxHeightSub);
 							Rot = "R";
 							break;
@@ -1019,7 +1032,7 @@ namespace WebCam {
 							rXY.Width -= (int)(rXY.Width * perBoxWidthSub);
 							rXY.X = LoadImg.Width - rXY.Width - 150;
 							rXY.Y = (int)(LoadImg.Height * perBoxHeightSub / 2);
-							rXY.Width += 250;
+							rXY.Width += 150;
 							rXY.Height = LoadImg.Height - (int)(LoadImg.Height * perBoxHeightSub);
 							Rot = "R";
 							break;
@@ -1072,6 +1085,7 @@ namespace WebCam {
 		}
 
 		private void frmCameraSetting_FormClosing(object sender, FormClosingEventArgs e) {
+			M_Mode = "P";
 		}
 
 		private void btn_Detail_MouseEnter(object sender, System.EventArgs e) {
@@ -1088,8 +1102,7 @@ namespace WebCam {
 			M_Mode = "P";
 			Cv2.WaitKey(100);
 			detailView = true;
-			M_Mode = "";
-			RecogBarcode(cb_CameraName.SelectedIndex);
+			restartView = true;
 		}
 
 		private void cbo_DetectSize_SelectedIndexChanged(object sender, EventArgs e) {
@@ -1108,6 +1121,7 @@ namespace WebCam {
 			else {
 				button1.Text = "자동검색";
 				AutoChkMode = "";
+				viewCnt = 3;
 			}
 		}
 
