@@ -47,7 +47,7 @@ namespace WebCam
             handle.vi = new VideoCapture(handle.vid, VideoCaptureAPIs.DSHOW);
             // Zero width and height are taken as no camera, and the thread ends before any file is
             // made.
-            if (handle.vi.FrameWidth ==0 && handle.vi.FrameHeight ==0) { isRun[handle.idx] = false; return; }
+            if (handle.vi.FrameWidth ==0 && handle.vi.FrameHeight ==0) { handle.vi.Dispose(); isRun[handle.idx] = false; return; }
 
             // These are requested sizes. The driver may choose another, so the layout below uses
             // the size read back.
@@ -340,9 +340,9 @@ namespace WebCam
                     subtractor.Dispose();
                     writer.Dispose();
 
-                    // An open clip is closed with Connect N, its end time and REC E before its P_
-                    // file is renamed.
-                    if (NowRec == "R")
+                    // An open clip (R, or W after the marker came back) is closed with Connect N,
+                    // its end time and REC E before its P_ file is renamed.
+                    if (NowRec == "R" || NowRec == "W")
                     {
                         C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
@@ -353,7 +353,7 @@ namespace WebCam
 
                     TXT_ADD((handle.idx + 1).ToString() + "카메라 녹화를 중지합니다.");
 
-                    if (NowRec == "R")
+                    if (NowRec == "R" || NowRec == "W")
                     {
 
                         if (InvoiceNum.Length > 0 && File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
@@ -373,7 +373,7 @@ namespace WebCam
                     handle.vi.Dispose();
                     subtractor.Dispose();
 
-                    if (NowRec == "R")
+                    if (NowRec == "R" || NowRec == "W")
                     {
                         writer.Dispose();
                         C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
@@ -405,7 +405,7 @@ namespace WebCam
                         handle.vi.Dispose();
                         subtractor.Dispose();
 
-                        if (NowRec == "R")
+                        if (NowRec == "R" || NowRec == "W")
                         {
                             writer.Dispose();
                             C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
@@ -415,7 +415,7 @@ namespace WebCam
                         handle.p.Image = Image.FromFile("NoVideo.JPG");
                         TXT_ADD((handle.idx + 1).ToString() + "카메라 녹화를 중지합니다.");
 
-                        M_Mode = "";
+                        if (M_Mode == handle.idx.ToString()) M_Mode = "";
                         if (File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
                         if (FTPUPMODE != "U")
                         {
@@ -529,10 +529,13 @@ namespace WebCam
 
                     handle.p.Image = Image.FromFile("NoVideo.JPG");
                     TXT_ADD((handle.idx + 1).ToString() + "카메라 녹화를 중지합니다.");
-                    M_Mode = "";
+                    if (M_Mode == handle.idx.ToString()) M_Mode = "";
 
-                    if (NowRec == "R")
+                    if (NowRec == "R" || NowRec == "W")
                     {
+                        C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         if (File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
                     }
                     if (FTPUPMODE != "U")
@@ -680,6 +683,8 @@ namespace WebCam
                         _chkresizecount++;
                     }
                 }
+                mMat.Dispose(); fgMask.Dispose(); fgMaskBGR.Dispose(); erode_kernel.Dispose();
+                img_color.Dispose(); label.Dispose(); stat.Dispose(); center.Dispose();
 
                 // Move time adds only the gaps between consecutive motion frames, and the first
                 // motion frame after idle only resets ticOld. Wait time is the time in ms since
@@ -739,7 +744,7 @@ namespace WebCam
                         newLoc.Y = 100;
                         if (NowRec == "R")
                         {
-                            drawBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Red);
+                            drawBrush.Color = System.Drawing.Color.Red;
                             gra.DrawString("● 녹화중", drawFont, drawBrush, newLoc);
                         }
 
@@ -884,6 +889,7 @@ namespace WebCam
                                 else BSERRCNT++;
                             }
                         }
+                        drawFont.Dispose(); drawBrush.Dispose();
                     }
 
                     // The preview updates on frames 0, 2 and 4 of each cycle, or on every frame
@@ -908,9 +914,9 @@ namespace WebCam
                     Valuechk++;
 
                     // This waits out the rest of the 167 ms budget, and an overrun still waits 1
-                    // ms.
+                    // ms (WaitKey(0) would wait for a key for good).
                     int tmp = _tickcount - (Environment.TickCount - ttime);
-                    if (tmp < 0) tmp = 1;
+                    if (tmp < 1) tmp = 1;
                     TimeOffset += Environment.TickCount - ttime;
 
                     OpenCvSharp.Cv2.WaitKey(tmp);

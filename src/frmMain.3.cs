@@ -41,6 +41,7 @@ namespace WebCam
                     Bitmap bmpImage = BitmapConverter.ToBitmap(vid.LoadImg);
                     
                     objBarcodeXpress.AnalyzeIPicture(IconConverter.GetIPictureDispFromImage(bmpImage));
+                    bmpImage.Dispose();
                     if (objBarcodeXpress.NumBarcodes > 0)
                     {
                         // Both branches store the result and break, so only the first barcode
@@ -78,9 +79,9 @@ namespace WebCam
         {
             bool result = false;
 
-            // Strings that do not parse as a number are rejected before any length or check-digit
-            // test.
-            if (double.TryParse(Str, out _) == false)
+            // Strings that are not plain digits (no sign, point or separator) are rejected before
+            // any length or check-digit test.
+            if (long.TryParse(Str, System.Globalization.NumberStyles.None, null, out _) == false)
                 return false;
 
             switch (Mode)
@@ -179,10 +180,12 @@ namespace WebCam
                     if (cboVDNM[i].Text != "")
                     {
                         CamSetLaod(i, cboVDNM[i]);
+                        // CamSetLaod clears a slot whose camera has no saved settings; it stays idle.
+                        if (CAMNM[i] == "") continue;
                         // Forces recording on for every started camera, overriding the VCHK value
-                        // CamSetLaod just loaded.
+                        // CamSetLaod just loaded. SetStart marks the slot running once its worker
+                        // starts.
                         c[i].Checked = true;
-                        isRun[i] = true;
                         SetStart(i, c[i].Checked);
                         chk = true; cnt++; cnt2 = i;
                     }
@@ -320,9 +323,15 @@ namespace WebCam
             vid_class vidx = new vid_class();
             bool errChk = false;
 
-            // Starts only when asked to and the button shows the start label. Every other call
-            // falls through to the reset path below, which puts the slot back to idle.
-            if (chk && butSub[idx].Text == "시작")
+            // Starts only when asked to, the button shows the start label and a courier is
+            // chosen. Every other call falls through to the reset path below, which puts the slot
+            // back to idle.
+            if (chk && butSub[idx].Text == "시작" && cboCourier[idx].SelectedIndex < 1)
+            {
+                MessageBox.Show("택배사를 선택해 주세요.");
+                cboCourier[idx].DroppedDown = true;
+            }
+            else if (chk && butSub[idx].Text == "시작")
             {
                 // An expired service only logs the message here; the camera still starts.
                 if (C003.expired)
@@ -409,6 +418,7 @@ namespace WebCam
                     // Background thread, so a running camera does not keep the process alive after
                     // the form closes.
                     ReT.IsBackground = true;
+                    isRun[idx] = true;
                     ReT.Start((object)vidx);
                     errChk = true;
                 }
@@ -610,13 +620,15 @@ namespace WebCam
 
             // Tries the last server that worked first, then each server in list order. FTPIDNO
             // becomes the first one that connects.
-            if (!S.SetSFtpServerConn(C003.FLS[FTPIDNO].server_addr, C003.FLS[FTPIDNO].server_port, C003.FLS[FTPIDNO].user_id, C003.FLS[FTPIDNO].passwd))
+            bool connected = S.SetSFtpServerConn(C003.FLS[FTPIDNO].server_addr, C003.FLS[FTPIDNO].server_port, C003.FLS[FTPIDNO].user_id, C003.FLS[FTPIDNO].passwd);
+            if (!connected)
             {
                 for (int i = 0; i < C003.FLSCNT; i++)
                 {
                     if (S.SetSFtpServerConn(C003.FLS[i].server_addr, C003.FLS[i].server_port, C003.FLS[i].user_id, C003.FLS[i].passwd))
                     {
                         FTPIDNO = i;
+                        connected = true;
                         break;
                     }
                 }
@@ -624,10 +636,10 @@ namespace WebCam
             // The connection is only a probe and is closed straight away.
             S.SetSFtpServerDisConn();
 
-            TXT_ADD("FTP 서버 접속이 완료되었습니다.");
+            TXT_ADD(connected ? "FTP 서버 접속이 완료되었습니다." : "FTP 서버 접속 실패. 재시도합니다");
 
             // The upload timer is switched on through the UI thread, since this method runs off
-            // it.
+            // it. Each upload run tries the servers again.
             this.Invoke(new MethodInvoker(() =>
             {
                 UpLoadtimer.Enabled = true;

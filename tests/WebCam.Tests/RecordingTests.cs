@@ -72,6 +72,55 @@ public class RecordingTests
     }
 
     [Fact]
+    public void StopsWhileTheMarkIsBackCloseTheClips()
+    {
+        string vod = Stand.EmptyVod();
+        using (frmMain main = OpenMain())
+        {
+            // Slot 1 by the Start button, slot 2 by its own start button.
+            Stand.Field<ComboBox>(main, "cboVDNM1").Text = "DeskCam";
+            Stand.Field<ComboBox>(main, "cboCourier1").SelectedIndex = 2;
+            Stand.Call(main, "butS_Click", null, null);
+            Stand.Field<ComboBox>(main, "cboVDNM2").Text = "SideCam";
+            Stand.Field<ComboBox>(main, "cboCourier2").SelectedIndex = 2;
+            Stand.Call(main, "butS2_Click", null, null);
+            Assert.True(Stand.Pump(() => Directory.GetFiles(vod, "P_C*.INI").Length == 2, 30), "no clips started");
+            // The box is lifted 6 s after a clip starts; the marker is then back (W) for 10 s.
+            Stand.Pump(() => false, 10);
+            Stand.Call(main, "butS1_Click", null, null);
+            Assert.True(Stand.Pump(() => !main.isRun[0], 10));
+            Stand.Call(main, "butE_Click", null, null);
+            Assert.Empty(Directory.GetFiles(vod, "P_*.INI"));
+            string[] clips = Directory.GetFiles(vod, "C*.INI");
+            Assert.Equal(2, clips.Length);
+            Assert.All(clips, ini => Assert.Equal("E", C001._iniGet("SET", "REC", ini)));
+            Assert.All(clips, ini => Assert.Equal("N", C001._iniGet("SET", "Connect", ini)));
+        }
+    }
+
+    [Fact]
+    public void AStartWithoutAWorkerOrACourierLeavesTheSlotIdle()
+    {
+        Stand.EmptyVod();
+        using (frmMain main = OpenMain())
+        {
+            // A saved size without '*' starts no worker, and Stop then returns.
+            C001._iniWrite("SN0001", "Size", "1920x1080", Stand.Dir + "\\CAMSet.ini");
+            Stand.Field<ComboBox>(main, "cboVDNM1").Text = "DeskCam";
+            Stand.Field<ComboBox>(main, "cboCourier1").SelectedIndex = 2;
+            Stand.Call(main, "butS_Click", null, null);
+            Assert.False(main.isRun[0]);
+            Stand.Call(main, "butE_Click", null, null);
+
+            // The slot's own start button with the blank courier entry is refused.
+            Stand.Field<ComboBox>(main, "cboCourier1").SelectedIndex = 0;
+            Assert.Contains("택배사를 선택해 주세요.", Stand.Answering(() => Stand.Call(main, "butS1_Click", null, null)));
+            Assert.False(main.isRun[0]);
+            Assert.Equal("시작", main.butSub[0].Text);
+        }
+    }
+
+    [Fact]
     public void LeftoverClipsAreRestoredAtStart()
     {
         string vod = Stand.EmptyVod();

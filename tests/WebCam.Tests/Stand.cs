@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
@@ -54,6 +56,26 @@ static class Stand
             System.Threading.Thread.Sleep(20);
         }
         return true;
+    }
+
+    /// <summary>Runs act and answers each message box that it shows; returns their texts.</summary>
+    public static List<string> Answering(Action act)
+    {
+        var texts = new List<string>();
+        using (var timer = new Timer { Interval = 200 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    texts.Add(Field<string>(box, "msgbox_text"));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            act();
+        }
+        return texts;
     }
 
     /// <summary>A fresh VOD folder beside the tests.</summary>
