@@ -27,6 +27,7 @@ namespace WebCam
         {
             string FNPATH = "";
             string[] invoice_location = new string[] { "T", "B", "L", "R" };
+            SftpFileTrans CFTPSVC = null;
             try {
                 string FTP = "";
                 // The timer stays off for the whole run so that a second upload cannot start on
@@ -45,7 +46,7 @@ namespace WebCam
 
                     // 연결끊고 다시 연결 시도 (20210426)
                     // 속도 저하되는 문제 방지 위해서 경로 체크 추가 (2021.12.03)
-                    SftpFileTrans CFTPSVC = new SftpFileTrans();
+                    CFTPSVC = new SftpFileTrans();
                     bool PASSFTP = false;
                     TXT_ADD("FTP 서버에 접속중입니다.");
                     // The server index that last worked is tried first. Otherwise every entry in
@@ -75,6 +76,8 @@ namespace WebCam
                         // touched. All INIs remain for the next run.
                         if (!CFTPSVC.DirChk(FTP)) {
                             TXT_ADD("경로 확인 실패");
+                            CFTPSVC.SetSFtpServerDisConn();
+                            FTPUPMODE = "";
                             this.Invoke(new MethodInvoker(() => { UpLoadtimer.Enabled = true; }));
                             return;
                         }
@@ -348,6 +351,8 @@ namespace WebCam
                                                         //Token 갱신 (2022.06.22)
                                                         if (err.Message.IndexOf("(401)") > 0)
                                                         {
+                                                            // The file stays unreported; the next run sends it again.
+                                                            UPLOADMODE = false;
                                                             RefreshToken();
                                                         }
                                                         else
@@ -405,6 +410,7 @@ namespace WebCam
             }
             catch (Exception e2) {
                 TXT_ADD(e2.Message);
+                if (CFTPSVC != null) CFTPSVC.SetSFtpServerDisConn();
             }
 
             // The flag and the timer are reset here after the batch, including when an exception
@@ -919,7 +925,7 @@ namespace WebCam
                 {
                     // The courier list entry at position n corresponds to C003.COUS[n - 1]. The
                     // scan is stored for camera 0 only if it passes that courier's check.
-                    if (TransNo_Check(barscan, C003.COUS[cboCourier[0].SelectedIndex - 1].CHK_MODE)) {
+                    if (cboCourier[0].SelectedIndex > 0 && TransNo_Check(barscan, C003.COUS[cboCourier[0].SelectedIndex - 1].CHK_MODE)) {
                         SNO[0] = barscan;
                     }
                         

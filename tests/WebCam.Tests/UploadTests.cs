@@ -59,6 +59,34 @@ public class UploadTests
     }
 
     [Fact]
+    public void AFailedFolderCheckOrAnUnauthorisedReportEndsTheRun()
+    {
+        string vod = Stand.EmptyVod();
+        string stamp = DateTime.Now.ToString("HHmmssfff");
+        using (frmMain main = RecordingTests.OpenMain())
+        {
+            Clip(vod, "C0_" + stamp, "E", "N", 0, 1500000);
+
+            // A folder that the storage user may not make.
+            C003.FTPLISTLOAD();
+            C003.FLS[0].root = "/no-such-root";
+            Run(main, "VOD_FTP_UPLOAD");
+            Assert.Equal("", Stand.Field<string>(main, "FTPUPMODE"));
+            Assert.True(File.Exists(Path.Combine(vod, "C0_" + stamp + ".INI")));
+
+            // The report is refused (401): the token is renewed and the next run reports the clip.
+            C003.FTPLISTLOAD();
+            string old = C003.token;
+            Stand.Stub("/stub/revoke");
+            Run(main, "VOD_FTP_UPLOAD");
+            Assert.NotEqual(old, C003.token);
+            Assert.True(File.Exists(Path.Combine(vod, "C0_" + stamp + ".INI")));
+            Run(main, "VOD_FTP_UPLOAD");
+            Assert.True(File.Exists(Path.Combine(vod, "T_C0_" + stamp + ".INI")));
+        }
+    }
+
+    [Fact]
     public void AnUnknownTokenIsRefreshed()
     {
         string vod = Stand.EmptyVod();
