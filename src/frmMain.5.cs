@@ -53,31 +53,28 @@ namespace WebCam
                                 BSERR = "2";
                             }
                         }
-                        if (chkvoice.Checked)
-                        {
-                            ChkTHD = new Thread(Rode_Voice);
-                            ChkTHD.IsBackground = true;
+                        ChkTHD = new Thread(Rode_Voice);
+                        ChkTHD.IsBackground = true;
 
-                            // ReSEQ advances only inside this voice branch. With SEQ 3, the first
-                            // two scans speak "1개 확인" and "2개 확인". The third scan only sets
-                            // ChkVOC, and the summary below speaks it instead. A fourth scan
-                            // speaks "수량초과".
-                            if (BSDATA[I].SEQ == BSDATA[I].ReSEQ + 1)
-                            {
-                                BSERR = "";
-                                BSDATA[I].ReSEQ = BSDATA[I].ReSEQ + 1;
-                                ChkVOC = true;
-                            }
-                            else if (BSDATA[I].SEQ > BSDATA[I].ReSEQ + 1)
-                            {
-                                BSDATA[I].ReSEQ = BSDATA[I].ReSEQ + 1;
-                                BSERR = "";
-                                ChkTHD.Start(Convert.ToString(BSDATA[I].ReSEQ) + "개 확인");
-                            }
-                            else
-                            {
-                                ChkTHD.Start("수량초과");
-                            }
+                        // ReSEQ advances on every scan, and Rode_Voice speaks only with the voice
+                        // option on. With SEQ 3, the first two scans speak "1개 확인" and "2개
+                        // 확인". The third scan only sets ChkVOC, and the summary below speaks it
+                        // instead. A fourth scan speaks "수량초과".
+                        if (BSDATA[I].SEQ == BSDATA[I].ReSEQ + 1)
+                        {
+                            BSERR = "";
+                            BSDATA[I].ReSEQ = BSDATA[I].ReSEQ + 1;
+                            ChkVOC = true;
+                        }
+                        else if (BSDATA[I].SEQ > BSDATA[I].ReSEQ + 1)
+                        {
+                            BSDATA[I].ReSEQ = BSDATA[I].ReSEQ + 1;
+                            BSERR = "";
+                            ChkTHD.Start(Convert.ToString(BSDATA[I].ReSEQ) + "개 확인");
+                        }
+                        else
+                        {
+                            ChkTHD.Start("수량초과");
                         }
                         BSBOOL = true;
                     }
@@ -135,6 +132,7 @@ namespace WebCam
         private void Rode_Voice(Object StrVoc)
         {
             string VoiceStr = (string)StrVoc;
+            if (!chkvoice.Checked) return;
             // Each call creates its own synthesizer on its own thread, and Speak blocks that
             // thread until the phrase ends.
             SpeechSynthesizer synth = new SpeechSynthesizer();
@@ -144,6 +142,7 @@ namespace WebCam
             synth.SelectVoice("Microsoft Heami Desktop");
 
             synth.Speak(VoiceStr);
+            synth.Dispose();
 
         }
 

@@ -19,7 +19,8 @@ namespace AccusoftBarcodeXpress7
         {
             var reader = new BarcodeReader { AutoRotate = true };
             reader.Options.TryHarder = true;
-            found = reader.DecodeMultiple(new Bitmap((Image)picture)) ?? new Result[0];
+            using (var bitmap = new Bitmap((Image)picture))
+                found = reader.DecodeMultiple(bitmap) ?? new Result[0];
         }
 
         public void GetBarcode(short index)

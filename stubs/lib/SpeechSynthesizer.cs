@@ -4,7 +4,7 @@ using System.Diagnostics;
 
 namespace System.Speech.Synthesis
 {
-    public class SpeechSynthesizer
+    public class SpeechSynthesizer : IDisposable
     {
         public int Rate { get; set; }
 
@@ -26,6 +26,10 @@ namespace System.Speech.Synthesis
             {
                 p.WaitForExit();
             }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

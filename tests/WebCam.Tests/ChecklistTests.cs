@@ -34,6 +34,15 @@ public class ChecklistTests
             Stand.Call(main, "DataCheck", "8800000000099");
             Assert.Equal("1", main.BSERR);
             Assert.False(main.BSDATA[1].CHK);
+
+            // With the voice option off the scans are counted and flagged all the same.
+            Stand.Field<CheckBox>(main, "chkvoice").Checked = false;
+            main.BSDATA = new[] { Item("8800000000028", 1) };
+            main.BSCNT = 1;
+            Stand.Call(main, "DataCheck", "8800000000028");
+            Assert.Equal(1, main.BSDATA[0].ReSEQ);
+            Stand.Call(main, "DataCheck", "8800000000028");
+            Assert.Equal("2", main.BSERR);
         }
     }
 
