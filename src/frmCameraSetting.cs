@@ -619,9 +619,8 @@ namespace WebCam {
 			vi.Release();
 			vi.Dispose();
 			// A setting changed while the preview ran stopped this loop; it starts again once its
-			// capture is closed.
+			// capture is closed, and clears restartView as it starts.
 			if (restartView) {
-				restartView = false;
 				M_Mode = "";
 				RecogBarcode(index);
 			}
