@@ -11,7 +11,7 @@ namespace WebCam
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             string msg = "";
-            if (!C003.LOGIN(ref msg))
+            if (!Account.LOGIN(ref msg))
             {
                 MessageBox.Show(msg, "로그인");
                 return;

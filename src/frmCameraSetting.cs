@@ -116,7 +116,7 @@ namespace WebCam {
 						// FirstOrDefault on a dictionary yields a default pair whose Key is null
 						// when no device reports this serial.
 						if (main.dicDevice.FirstOrDefault(x => x.Value.SerialNumber == serial).Key == null) {
-							C001._iniWrite(serial, null, null, Application.StartupPath + "\\CAMSet.ini");
+							IniFile._iniWrite(serial, null, null, Application.StartupPath + "\\CAMSet.ini");
 						}
 					}
 				}
@@ -161,31 +161,31 @@ namespace WebCam {
 				return;
 			}
 			int t;
-			if (!int.TryParse(C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "FocusMin", Application.StartupPath + "\\CAMSet.ini"), out t)) {
+			if (!int.TryParse(IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "FocusMin", Application.StartupPath + "\\CAMSet.ini"), out t)) {
 				needSetting = true;
 				settingStarted = true;
 				t = 0;
 			}
 			trackBar_Focus.Minimum = t;
-			if (!int.TryParse(C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "FocusMax", Application.StartupPath + "\\CAMSet.ini"), out t)) {
+			if (!int.TryParse(IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "FocusMax", Application.StartupPath + "\\CAMSet.ini"), out t)) {
 				needSetting = true;
 				settingStarted = true;
 				t = 1;
 			}
 			trackBar_Focus.Maximum = t;
-			if (!int.TryParse(C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BrightMin", Application.StartupPath + "\\CAMSet.ini"), out t)) {
+			if (!int.TryParse(IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BrightMin", Application.StartupPath + "\\CAMSet.ini"), out t)) {
 				needSetting = true;
 				settingStarted = true;
 				t = -500;
 			}
 			trackBar_Bright.Minimum = t;
-			if (!int.TryParse(C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BrightMax", Application.StartupPath + "\\CAMSet.ini"), out t)) {
+			if (!int.TryParse(IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BrightMax", Application.StartupPath + "\\CAMSet.ini"), out t)) {
 				needSetting = true;
 				settingStarted = true;
 				t = 1;
 			}
 			trackBar_Bright.Maximum = t;
-			if ((C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "AutoFocus", Application.StartupPath + "\\CAMSet.ini") == "true") ? true : false) {
+			if ((IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "AutoFocus", Application.StartupPath + "\\CAMSet.ini") == "true") ? true : false) {
 				cb_AutoFocus.Checked = true;
 			}
 			else {
@@ -197,10 +197,10 @@ namespace WebCam {
 			trackBar_Focus.Maximum = 1000;
 			trackBar_Bright.Minimum = -64;
 			trackBar_Bright.Maximum = 100;
-			tb_Focus.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "ATX", Application.StartupPath + "\\CAMSet.ini");
+			tb_Focus.Text = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "ATX", Application.StartupPath + "\\CAMSet.ini");
 			// "(NONE)" is treated as a missing key here and below.
 			if (tb_Focus.Text.Equals("(NONE)")) tb_Focus.Text = "0";
-			tb_Bright.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
+			tb_Bright.Text = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
 			if (tb_Bright.Text.Equals("(NONE)")) tb_Bright.Text = "0";
 
 
@@ -211,11 +211,11 @@ namespace WebCam {
 				trackBar_Focus.Maximum = 250;
 				trackBar_Bright.Minimum = 0;
 				trackBar_Bright.Maximum = 255;
-				tb_Bright.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
+				tb_Bright.Text = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
 				if (tb_Bright.Text == "0" || tb_Bright.Text.Equals("(NONE)")) tb_Bright.Text = "128";
 			}
 			cb_AutoFocus_CheckedChanged(null, null);
-			cboXY.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "Box", Application.StartupPath + "\\CAMSet.ini");
+			cboXY.Text = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "Box", Application.StartupPath + "\\CAMSet.ini");
 			switch (cboXY.Text) {
 				case "상":
 					rb_Top.Checked = true;
@@ -232,7 +232,7 @@ namespace WebCam {
 				default:
 					break;
 			}
-			string ss = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
+			string ss = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
 			switch (ss) {
 				case "소":
 					cbo_DetectSize.SelectedIndex = 0;
@@ -249,9 +249,9 @@ namespace WebCam {
 			}
 
 
-			cb_Format.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "FourCC", Application.StartupPath + "\\CAMSet.ini");
-			cb_CameraSize.Text = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "Size", Application.StartupPath + "\\CAMSet.ini");
-			BOXXY = C001._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BOXXY", Application.StartupPath + "\\CAMSet.ini");
+			cb_Format.Text = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "FourCC", Application.StartupPath + "\\CAMSet.ini");
+			cb_CameraSize.Text = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "Size", Application.StartupPath + "\\CAMSet.ini");
+			BOXXY = IniFile._iniGet(main.dicDevice[cb_CameraName.Text].SerialNumber, "BOXXY", Application.StartupPath + "\\CAMSet.ini");
 			// With no stored size, 2592*1944 is used.
 			if (cb_CameraSize.Items.Count < 1 || cb_CameraSize.Text.Equals("(NONE)") || cb_CameraSize.Text.Equals("")) cb_CameraSize.Text = "2592*1944";
 			needSetting = false;
@@ -728,17 +728,17 @@ namespace WebCam {
 				}
 				else {
 					System.IO.File.Copy("Match.Jpg", main.dicDevice[cb_CameraName.Text].SerialNumber + ".JPG", true);
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "AutoFocus", ((cb_AutoFocus.Checked) ? "true" : "false"), Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "FourCC", "MJPG", Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "ATX", tb_Focus.Text, Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", tb_Bright.Text, Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "VCHK", "true", Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "Size", cb_CameraSize.Text, Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "Box", cboXY.Text, Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "BoxSize", cbo_DetectSize.Text, Application.StartupPath + "\\CAMSet.ini");
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "MIMG", main.dicDevice[cb_CameraName.Text].SerialNumber + ".JPG", Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "AutoFocus", ((cb_AutoFocus.Checked) ? "true" : "false"), Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "FourCC", "MJPG", Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "ATX", tb_Focus.Text, Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "BTX", tb_Bright.Text, Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "VCHK", "true", Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "Size", cb_CameraSize.Text, Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "Box", cboXY.Text, Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "BoxSize", cbo_DetectSize.Text, Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "MIMG", main.dicDevice[cb_CameraName.Text].SerialNumber + ".JPG", Application.StartupPath + "\\CAMSet.ini");
 					// Written as "x,y,w,h", the format parsed back when the preview starts.
-					C001._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "BOXXY", rXY.X.ToString() + "," + rXY.Y.ToString() + "," + rXY.Width.ToString() + "," + rXY.Height.ToString(), Application.StartupPath + "\\CAMSet.ini");
+					IniFile._iniWrite(main.dicDevice[cb_CameraName.Text].SerialNumber, "BOXXY", rXY.X.ToString() + "," + rXY.Y.ToString() + "," + rXY.Width.ToString() + "," + rXY.Height.ToString(), Application.StartupPath + "\\CAMSet.ini");
 					MessageBox.Show("저장되었습니다");
 				}
 			}

@@ -147,7 +147,7 @@ namespace WebCam
         }
         private void butS_Click(object sender, EventArgs e)
         {
-            if (!C003.expired)
+            if (!Account.expired)
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -227,8 +227,8 @@ namespace WebCam
                     {
                         // Opens the service address with the shell's default handler, only when
                         // the user presses OK and an address is present.
-                        if (C003.SCHK.goto_url.Length > 0)
-                            System.Diagnostics.Process.Start(C003.SCHK.goto_url);
+                        if (Account.SCHK.goto_url.Length > 0)
+                            System.Diagnostics.Process.Start(Account.SCHK.goto_url);
                     }
                 }
             }
@@ -274,16 +274,16 @@ namespace WebCam
         {
             // Each slot stores the camera serial number, not its display name, and the courier
             // name from COUS. Empty or "(NONE)" selections are written as empty strings.
-            C001._iniWrite("0", "CAMNM", cboVDNM1.Text != "(NONE)" && cboVDNM1.Text != "" ? dicDevice[cboVDNM1.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("0", "COURIER", cboCourier1.Text != "(NONE)" && cboCourier1.Text != "" ? C003.COUS[cboCourier1.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("1", "CAMNM", cboVDNM2.Text != "(NONE)" && cboVDNM2.Text != "" ? dicDevice[cboVDNM2.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("1", "COURIER", cboCourier2.Text != "(NONE)" && cboCourier2.Text != "" ? C003.COUS[cboCourier2.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("2", "CAMNM", cboVDNM3.Text != "(NONE)" && cboVDNM3.Text != "" ? dicDevice[cboVDNM3.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("2", "COURIER", cboCourier3.Text != "(NONE)" && cboCourier3.Text != "" ? C003.COUS[cboCourier3.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("3", "CAMNM", cboVDNM4.Text != "(NONE)" && cboVDNM4.Text != "" ? dicDevice[cboVDNM4.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("3", "COURIER", cboCourier4.Text != "(NONE)" && cboCourier4.Text != "" ? C003.COUS[cboCourier4.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("BarScan", "Voice", chkvoice.Checked ? "1" : "0", Application.StartupPath + "\\Config.ini");
-            C001._iniWrite("BarScan", "Color", chkcolor.Checked ? "1" : "0", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("0", "CAMNM", cboVDNM1.Text != "(NONE)" && cboVDNM1.Text != "" ? dicDevice[cboVDNM1.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("0", "COURIER", cboCourier1.Text != "(NONE)" && cboCourier1.Text != "" ? Account.COUS[cboCourier1.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("1", "CAMNM", cboVDNM2.Text != "(NONE)" && cboVDNM2.Text != "" ? dicDevice[cboVDNM2.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("1", "COURIER", cboCourier2.Text != "(NONE)" && cboCourier2.Text != "" ? Account.COUS[cboCourier2.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("2", "CAMNM", cboVDNM3.Text != "(NONE)" && cboVDNM3.Text != "" ? dicDevice[cboVDNM3.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("2", "COURIER", cboCourier3.Text != "(NONE)" && cboCourier3.Text != "" ? Account.COUS[cboCourier3.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("3", "CAMNM", cboVDNM4.Text != "(NONE)" && cboVDNM4.Text != "" ? dicDevice[cboVDNM4.Text].SerialNumber : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("3", "COURIER", cboCourier4.Text != "(NONE)" && cboCourier4.Text != "" ? Account.COUS[cboCourier4.SelectedIndex - 1].COURIER_NAME : "", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("BarScan", "Voice", chkvoice.Checked ? "1" : "0", Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite("BarScan", "Color", chkcolor.Checked ? "1" : "0", Application.StartupPath + "\\Config.ini");
         }
 
         private void butEXIT_Click(object sender, EventArgs e)
@@ -334,12 +334,12 @@ namespace WebCam
             else if (chk && butSub[idx].Text == "시작")
             {
                 // An expired service only logs the message here; the camera still starts.
-                if (C003.expired)
+                if (Account.expired)
                 {
                     string MESSAGE = "";
                     if (!ServiceCheck(ref MESSAGE))
                     {
-                        TXT_ADD(C003.SCHK.message);
+                        TXT_ADD(Account.SCHK.message);
                     }
                 }
                 if (cboS[idx].Text.Equals("(NONE)") || cboS[idx].Text.Length == 0)
@@ -379,8 +379,8 @@ namespace WebCam
                 vidx.p = PIC[idx];
                 vidx.FourCC = cboF[idx].Text;
                 // Courier list index 0 is a placeholder, so COUS is indexed by SelectedIndex - 1.
-                vidx.courierCode = C003.COUS[cboCourier[idx].SelectedIndex - 1].COURIER_CODE;
-                vidx.CHKMode = C003.COUS[cboCourier[idx].SelectedIndex - 1].CHK_MODE;
+                vidx.courierCode = Account.COUS[cboCourier[idx].SelectedIndex - 1].COURIER_CODE;
+                vidx.CHKMode = Account.COUS[cboCourier[idx].SelectedIndex - 1].CHK_MODE;
                 vidx.BOXXY = BOXXY[idx];
                 int TryTmp = 0;
 
@@ -453,30 +453,30 @@ namespace WebCam
         }
         void SetSave(vid_class vidx)
         {
-            C001._iniWrite(vidx.idx.ToString(), "CAMNM", dicDevice[cboVDNM[vidx.idx].Text].SerialNumber, Application.StartupPath + "\\Config.ini");
+            IniFile._iniWrite(vidx.idx.ToString(), "CAMNM", dicDevice[cboVDNM[vidx.idx].Text].SerialNumber, Application.StartupPath + "\\Config.ini");
         }
         void CamSetLaod(int idx, ComboBox CBOSET)
         {
             // The per-camera settings file is keyed by device serial number. An AutoFocus entry
             // marks a camera as configured; without it the slot is cleared and the user is told to
             // set up the camera first.
-            string autoFocus = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "AutoFocus", Application.StartupPath + "\\CAMSet.ini");
+            string autoFocus = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "AutoFocus", Application.StartupPath + "\\CAMSet.ini");
             if (autoFocus != "" && autoFocus != "(NONE)")
             {
                 CAMNM[idx] = CBOSET.Text;
                 // Only the exact string "true" counts as checked.
-                chkA[idx].Checked = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "AutoFocus", Application.StartupPath + "\\CAMSet.ini")=="true"?true:false;
-                cboF[idx].Text = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "FourCC", Application.StartupPath + "\\CAMSet.ini");
-                txtA[idx].Text = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "ATX", Application.StartupPath + "\\CAMSet.ini");
-                txtB[idx].Text = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
-                c[idx].Checked = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "VCHK", Application.StartupPath + "\\CAMSet.ini")=="true"?true:false;
-                cboS[idx].Text = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "Size", Application.StartupPath + "\\CAMSet.ini");
-                cboXY[idx].Text = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BOX", Application.StartupPath + "\\CAMSet.ini");
-                cboDetectSize[idx].Text = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
-                BOXXY[idx] = C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BOXXY", Application.StartupPath + "\\CAMSet.ini");
+                chkA[idx].Checked = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "AutoFocus", Application.StartupPath + "\\CAMSet.ini")=="true"?true:false;
+                cboF[idx].Text = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "FourCC", Application.StartupPath + "\\CAMSet.ini");
+                txtA[idx].Text = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "ATX", Application.StartupPath + "\\CAMSet.ini");
+                txtB[idx].Text = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BTX", Application.StartupPath + "\\CAMSet.ini");
+                c[idx].Checked = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "VCHK", Application.StartupPath + "\\CAMSet.ini")=="true"?true:false;
+                cboS[idx].Text = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "Size", Application.StartupPath + "\\CAMSet.ini");
+                cboXY[idx].Text = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BOX", Application.StartupPath + "\\CAMSet.ini");
+                cboDetectSize[idx].Text = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
+                BOXXY[idx] = IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "BOXXY", Application.StartupPath + "\\CAMSet.ini");
                 // A missing match-image path leaves an empty Mat rather than null.
-                if (File.Exists(C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "MIMG", Application.StartupPath + "\\CAMSet.ini")))
-                    MatchIMG[idx] = new Mat(C001._iniGet(dicDevice[CBOSET.Text].SerialNumber, "MIMG", Application.StartupPath + "\\CAMSet.ini"), ImreadModes.Color);
+                if (File.Exists(IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "MIMG", Application.StartupPath + "\\CAMSet.ini")))
+                    MatchIMG[idx] = new Mat(IniFile._iniGet(dicDevice[CBOSET.Text].SerialNumber, "MIMG", Application.StartupPath + "\\CAMSet.ini"), ImreadModes.Color);
                 else
                     MatchIMG[idx] = new Mat();
             }
@@ -593,8 +593,8 @@ namespace WebCam
         private void UpLoadtimer_Tick(object sender, EventArgs e)
         {
             // No upload without a token or when the service has expired.
-            if (C003.token == "") return;
-            if (C003.expired) return;
+            if (Account.token == "") return;
+            if (Account.expired) return;
             try
             {
                 // Each tick starts a new background thread, whether or not an earlier upload is
@@ -614,18 +614,18 @@ namespace WebCam
             SftpFileTrans S = new SftpFileTrans();
 
             // With no server list, the timer is left unchanged.
-            if (C003.FLS == null) return;
+            if (Account.FLS == null) return;
 
             TXT_ADD("FTP 서버에 접속 시도 중입니다.");
 
             // Tries the last server that worked first, then each server in list order. FTPIDNO
             // becomes the first one that connects.
-            bool connected = S.SetSFtpServerConn(C003.FLS[FTPIDNO].server_addr, C003.FLS[FTPIDNO].server_port, C003.FLS[FTPIDNO].user_id, C003.FLS[FTPIDNO].passwd);
+            bool connected = S.SetSFtpServerConn(Account.FLS[FTPIDNO].server_addr, Account.FLS[FTPIDNO].server_port, Account.FLS[FTPIDNO].user_id, Account.FLS[FTPIDNO].passwd);
             if (!connected)
             {
-                for (int i = 0; i < C003.FLSCNT; i++)
+                for (int i = 0; i < Account.FLSCNT; i++)
                 {
-                    if (S.SetSFtpServerConn(C003.FLS[i].server_addr, C003.FLS[i].server_port, C003.FLS[i].user_id, C003.FLS[i].passwd))
+                    if (S.SetSFtpServerConn(Account.FLS[i].server_addr, Account.FLS[i].server_port, Account.FLS[i].user_id, Account.FLS[i].passwd))
                     {
                         FTPIDNO = i;
                         connected = true;

@@ -151,14 +151,14 @@ namespace WebCam
             String ChkBC = (string)BCode;
             try
             {
-                string Url = C001.urlstr + "/api/partner/order_info/";
+                string Url = IniFile.urlstr + "/api/partner/order_info/";
                 WebClient CSWC = new WebClient();
                 CSWC.Headers.Clear();
-                CSWC.Headers.Add("AuthorizationId", C003.CusName);
-                CSWC.Headers.Add("AuthorizationKey", C003.CusKey);
+                CSWC.Headers.Add("AuthorizationId", Account.CusName);
+                CSWC.Headers.Add("AuthorizationKey", Account.CusKey);
                 CSWC.QueryString.Clear();
 
-                CSWC.QueryString.Add("user_id", C003.UID);
+                CSWC.QueryString.Add("user_id", Account.UID);
                 CSWC.QueryString.Add("invoice_no", ChkBC);
 
                 // Passing QueryString to UploadValues sends the values as a form-encoded POST

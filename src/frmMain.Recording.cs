@@ -344,9 +344,9 @@ namespace WebCam
                     // its end time and REC E before its P_ file is renamed.
                     if (NowRec == "R" || NowRec == "W")
                     {
-                        C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                     }
 
                     handle.p.Image = Image.FromFile("NoVideo.JPG");
@@ -376,9 +376,9 @@ namespace WebCam
                     if (NowRec == "R" || NowRec == "W")
                     {
                         writer.Dispose();
-                        C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                     }
                     handle.p.Image = Image.FromFile("NoVideo.JPG");
                     TXT_ADD((handle.idx + 1).ToString() + "카메라 녹화를 중지합니다.");
@@ -408,9 +408,9 @@ namespace WebCam
                         if (NowRec == "R" || NowRec == "W")
                         {
                             writer.Dispose();
-                            C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                            C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                            C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                            IniFile._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                            IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                            IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         }
                         handle.p.Image = Image.FromFile("NoVideo.JPG");
                         TXT_ADD((handle.idx + 1).ToString() + "카메라 녹화를 중지합니다.");
@@ -468,10 +468,10 @@ namespace WebCam
                             else if (NowRec == "W")
                             {
                                 writer.Dispose();
-                                C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                C001._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                IniFile._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                IniFile._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                                 if (InvoiceNum.Length > 0 && File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
 
                                 NowRec = "";
@@ -496,10 +496,10 @@ namespace WebCam
                                 if (movingChkDts.AddSeconds(10) < DateTime.Now)
                                 {
                                     writer.Dispose();
-                                    C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                    C001._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                    C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                    C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                    IniFile._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                    IniFile._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                    IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                    IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
 
                                     if (InvoiceNum.Length > 0 && File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
                                     NowRec = "P";
@@ -533,9 +533,9 @@ namespace WebCam
 
                     if (NowRec == "R" || NowRec == "W")
                     {
-                        C001._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "Connect", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         if (File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
                     }
                     if (FTPUPMODE != "U")
@@ -562,16 +562,16 @@ namespace WebCam
                     // These are the starting values. TransNoRead Y means no waybill is confirmed
                     // yet, and BOXXY stores the search area as x,y,w,h in the same form the BOXXY
                     // setting accepts.
-                    C001._iniWrite("SET", "REC", "R", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "Connect", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "invoice_location", handle.Box.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "rec_start_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "TransNoRead", "Y", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "MoveTime", "0", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "CourierCode", handle.courierCode, Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "TransNo", "", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    C001._iniWrite("SET", "BOXXY", R0.X.ToString() + "," + R0.Y.ToString() + "," + R0.Width.ToString() + "," + R0.Height.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "REC", "R", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "Connect", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "invoice_location", handle.Box.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "rec_start_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "TransNoRead", "Y", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "MoveTime", "0", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "CourierCode", handle.courierCode, Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "TransNo", "", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    IniFile._iniWrite("SET", "BOXXY", R0.X.ToString() + "," + R0.Y.ToString() + "," + R0.Width.ToString() + "," + R0.Height.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
 
                     ConNum = InvoiceNum;
                     NowRec = "R";
@@ -593,10 +593,10 @@ namespace WebCam
                         // Connect Y marks a clip that was cut by the ten-minute limit and
                         // continues in the next file, unlike N when the marker or a stop closed
                         // it.
-                        C001._iniWrite("SET", "Connect", "Y", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "Connect", "Y", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "REC", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         if (InvoiceNum.Length > 0 && File.Exists(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI")) File.Move(Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI", Application.StartupPath + @"\VOD\" + InvoiceNum + ".INI");
 
 
@@ -608,19 +608,19 @@ namespace WebCam
                         Sz.Height = frame.Height;
                         InvoiceNum = "C" + handle.idx.ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
                         writer.Open(Path.Combine(Application.StartupPath, "VOD", InvoiceNum + ".avi"), FourCC.DIVX, 6, Sz);
-                        C001._iniWrite("SET", "REC", "R", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "Connect", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "invoice_location", handle.Box.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "REC", "R", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "Connect", "E", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "invoice_location", handle.Box.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         // ConNum still holds the previous clip name here, because it is reassigned
                         // only after this block. FNM links a split clip to the one before it.
-                        C001._iniWrite("SET", "FNM", ConNum, Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "rec_start_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "TransNoRead", "Y", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "MoveTime", "0", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "CourierCode", handle.courierCode, Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "TransNo", "", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                        C001._iniWrite("SET", "BOXXY", R0.X.ToString() + "," + R0.Y.ToString() + "," + R0.Width.ToString() + "," + R0.Height.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "FNM", ConNum, Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "rec_start_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "TransNoRead", "Y", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "MoveTime", "0", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "CourierCode", handle.courierCode, Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "TransNo", "", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "BOXXY", R0.X.ToString() + "," + R0.Y.ToString() + "," + R0.Width.ToString() + "," + R0.Height.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
 
 
                         ConNum = InvoiceNum;
@@ -635,7 +635,7 @@ namespace WebCam
                     {
                         // TIME is rewritten every frame in whole seconds, so an abrupt end still
                         // leaves the last second written.
-                        C001._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                        IniFile._iniWrite("SET", "TIME", ((System.Environment.TickCount - recStartTick) / 1000).ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                     }
                 }
 
@@ -700,7 +700,7 @@ namespace WebCam
                 {
                     ticWaitTime = Environment.TickCount - ticOld;
 
-                    if (NowRec == "R") C001._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    if (NowRec == "R") IniFile._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
 
                 }
                 else if (isMoveTime == true && _chkresizecount > 0)
@@ -708,8 +708,8 @@ namespace WebCam
                     ticMoveTime += Environment.TickCount - ticOld;
                     ticWaitTime = 0;
 
-                    if (NowRec == "R") C001._iniWrite("SET", "MoveTime", ticMoveTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                    if (NowRec == "R") C001._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    if (NowRec == "R") IniFile._iniWrite("SET", "MoveTime", ticMoveTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    if (NowRec == "R") IniFile._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
 
                     ticOld = Environment.TickCount;
                 }
@@ -717,7 +717,7 @@ namespace WebCam
                 {
                     ticWaitTime = Environment.TickCount - ticOld;
 
-                    if (NowRec == "R") C001._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                    if (NowRec == "R") IniFile._iniWrite("SET", "WaitTime", ticWaitTime.ToString(), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
 
                     isMoveTime = false;
                 }
@@ -781,7 +781,7 @@ namespace WebCam
                             writer.Write(frame);
                             // rec_end_dts is refreshed on every written frame, so it stays current
                             // even if the clip never closes normally.
-                            C001._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                            IniFile._iniWrite("SET", "rec_end_dts", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                         }
                         // A number is confirmed only if TransNo_Check accepts it and it equals the
                         // previous accepted read. Since SNO stays set, this happens on the frame
@@ -797,11 +797,11 @@ namespace WebCam
                                 else if (_orderno == SNO[handle.idx])
                                 {
                                     pen = new Pen(Color.Green, 40f);
-                                    if (NowRec == "R") C001._iniWrite("SET", "TransNoRead", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
-                                    if (isReadingInvoice)  C001._iniWrite("SET", "TransNo", SNO[handle.idx], Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                    if (NowRec == "R") IniFile._iniWrite("SET", "TransNoRead", "N", Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
+                                    if (isReadingInvoice)  IniFile._iniWrite("SET", "TransNo", SNO[handle.idx], Application.StartupPath + @"\VOD\P_" + InvoiceNum + ".INI");
                                     // BSMODE L keeps CheckDataLoad from being started again until
                                     // BSMODE is reset.
-                                    if (C003.DataScanMode == "Y" && BSMODE == "")
+                                    if (Account.DataScanMode == "Y" && BSMODE == "")
                                     {
                                         BSMODE = "L";
                                         System.Threading.Thread sbView2 = new System.Threading.Thread(CheckDataLoad);
@@ -838,7 +838,7 @@ namespace WebCam
 
                         gra.DrawRectangle(pen, R0.X, R0.Y, R0.Width, R0.Height);
 
-                        if (C003.DataScanMode == "Y" && BSMODE == "R" && BSCNT > 0)
+                        if (Account.DataScanMode == "Y" && BSMODE == "R" && BSCNT > 0)
                         {
                             System.Drawing.Font drawFont2 = new System.Drawing.Font("Arial", 50, System.Drawing.FontStyle.Bold);
                             System.Drawing.SolidBrush drawBrush2 = new System.Drawing.SolidBrush(System.Drawing.Color.Blue);

@@ -52,17 +52,17 @@ namespace WebCam
                     // The server index that last worked is tried first. Otherwise every entry in
                     // the list is tried in order, and the first one that connects becomes FTPIDNO
                     // for this and later runs.
-                    if (CFTPSVC.SetSFtpServerConn(C003.FLS[FTPIDNO].server_addr, C003.FLS[FTPIDNO].server_port, C003.FLS[FTPIDNO].user_id, C003.FLS[FTPIDNO].passwd)) {
+                    if (CFTPSVC.SetSFtpServerConn(Account.FLS[FTPIDNO].server_addr, Account.FLS[FTPIDNO].server_port, Account.FLS[FTPIDNO].user_id, Account.FLS[FTPIDNO].passwd)) {
                         PASSFTP = true;
                         // The remote folder is root/yyyyMMdd/SHOP_SEQ/SNO, with the date taken
                         // when the connection is made.
-                        FTP = C003.FLS[FTPIDNO].root + "/" + DateTime.Now.ToString("yyyyMMdd") + "/" + C003.SHOP_SEQ + "/" + C003.SNO;
+                        FTP = Account.FLS[FTPIDNO].root + "/" + DateTime.Now.ToString("yyyyMMdd") + "/" + Account.SHOP_SEQ + "/" + Account.SNO;
                     } else {
                         TXT_ADD("FTP 서버 접속 실패. 재시도합니다");
-                        for (int FLI = 0; FLI < C003.FLSCNT; FLI++) {
-                            if (CFTPSVC.SetSFtpServerConn(C003.FLS[FLI].server_addr, C003.FLS[FLI].server_port, C003.FLS[FLI].user_id, C003.FLS[FLI].passwd)) {
+                        for (int FLI = 0; FLI < Account.FLSCNT; FLI++) {
+                            if (CFTPSVC.SetSFtpServerConn(Account.FLS[FLI].server_addr, Account.FLS[FLI].server_port, Account.FLS[FLI].user_id, Account.FLS[FLI].passwd)) {
                                 PASSFTP = true;
-                                FTP = C003.FLS[FLI].root + "/" + DateTime.Now.ToString("yyyyMMdd") + "/" + C003.SHOP_SEQ + "/" + C003.SNO;
+                                FTP = Account.FLS[FLI].root + "/" + DateTime.Now.ToString("yyyyMMdd") + "/" + Account.SHOP_SEQ + "/" + Account.SNO;
                                 FTPIDNO = FLI;
                                 break;
                             }
@@ -85,24 +85,24 @@ namespace WebCam
                         {
                             bool UPLOADMODE = true;
                             string kfile = item;
-                            string rec_start_dts = C001._iniGet("SET", "rec_start_dts", kfile);
-                            string rec_end_dts = C001._iniGet("SET", "rec_end_dts", kfile);
+                            string rec_start_dts = IniFile._iniGet("SET", "rec_start_dts", kfile);
+                            string rec_end_dts = IniFile._iniGet("SET", "rec_end_dts", kfile);
 
                             FNPATH = item.Replace(".INI", ".avi");
-                            if(C003.SCHK.stop_set_min > 0) {
-                                if(C001._iniGet("SET", "TransNoRead", kfile).Equals("Y")) {
+                            if(Account.SCHK.stop_set_min > 0) {
+                                if(IniFile._iniGet("SET", "TransNoRead", kfile).Equals("Y")) {
                                     DateTime DTStart, DTEnd;
                                     DTStart = Convert.ToDateTime(rec_start_dts);
                                     DTEnd = Convert.ToDateTime(rec_end_dts);
                                     TimeSpan TS = DTEnd - DTStart;
                                     int WaitTime = 0;
-                                    if (!Int32.TryParse(C001._iniGet("SET", "WaitTime", kfile), out WaitTime)) WaitTime = -1;
+                                    if (!Int32.TryParse(IniFile._iniGet("SET", "WaitTime", kfile), out WaitTime)) WaitTime = -1;
 
                                     // WaitTime is in milliseconds and stop_set_min in minutes.
                                     // With stop_set_min = 5 the limit is 300000 ms. A missing or
                                     // unparsable WaitTime becomes -1, which never exceeds the
                                     // limit, so such a file goes through the normal upload path.
-                                    if (WaitTime > C003.SCHK.stop_set_min * 60 * 1000) {
+                                    if (WaitTime > Account.SCHK.stop_set_min * 60 * 1000) {
                                         int CIDX = 0;
                                         // The camera index is the single character after the
                                         // leading "C" of the file name. For example, 0 gives index
@@ -116,9 +116,9 @@ namespace WebCam
                                                 writer.Formatting = Newtonsoft.Json.Formatting.Indented;
                                                 writer.WriteStartObject();
                                                 writer.WritePropertyName("shop_id");
-                                                writer.WriteValue(C003.UID);
+                                                writer.WriteValue(Account.UID);
                                                 writer.WritePropertyName("device_id");
-                                                writer.WriteValue(C003.SNO);
+                                                writer.WriteValue(Account.SNO);
                                                 writer.WritePropertyName("vod_device");
                                                 writer.WriteValue("작업대 " + (CIDX + 1).ToString());
                                                 writer.WritePropertyName("device_no");
@@ -130,12 +130,12 @@ namespace WebCam
                                                 writer.WriteEnd();
                                             }
 
-                                            string uploadUrl = C001.urlstr + "/api/stop_info/";
+                                            string uploadUrl = IniFile.urlstr + "/api/stop_info/";
                                             // The JSON is not sent as the request body. It is
                                             // posted form-encoded as the single field "stop_info".
                                             WebClient jsonclient = new WebClient();
                                             jsonclient.Headers.Clear();
-                                            jsonclient.Headers.Add("Authorization", "Bearer " + C003.token);
+                                            jsonclient.Headers.Add("Authorization", "Bearer " + Account.token);
                                             jsonclient.QueryString.Clear();
                                             jsonclient.QueryString.Add("stop_info", sw.ToString());
                                             try {
@@ -143,7 +143,7 @@ namespace WebCam
                                                 string jsonStr = Encoding.UTF8.GetString(response);
                                                 JObject jObject = JObject.Parse(jsonStr.ToString());
                                                 if (jObject["code"].ToString() == "pass") {
-                                                    TXT_ADD(Path.GetFileName(FNPATH) + " : " + C003.SCHK.stop_set_min + "분 이상 움직임 없는 영상은 업로드 되지 않습니다.");
+                                                    TXT_ADD(Path.GetFileName(FNPATH) + " : " + Account.SCHK.stop_set_min + "분 이상 움직임 없는 영상은 업로드 되지 않습니다.");
                                                     File.Move(kfile, Path.GetDirectoryName(kfile) + "\\N_" + Path.GetFileName(kfile));
                                                 }
                                                 else {
@@ -175,11 +175,11 @@ namespace WebCam
                                 }
                             }
 
-                            string Conn = C001._iniGet("SET", "Connect", kfile);
+                            string Conn = IniFile._iniGet("SET", "Connect", kfile);
                             // Only entries whose REC is "E" are handled. Any other value leaves
                             // both files in place untouched, and they are listed again on every
                             // run.
-                            if (C001._iniGet("SET", "REC", kfile) == "E") {
+                            if (IniFile._iniGet("SET", "REC", kfile) == "E") {
                                 FileInfo fi = new FileInfo(FNPATH);
                                 if (fi.Exists)
                                 {
@@ -224,21 +224,21 @@ namespace WebCam
                                                         writer.Formatting = Newtonsoft.Json.Formatting.Indented;
                                                         writer.WriteStartObject();
                                                         writer.WritePropertyName("shop_id");
-                                                        writer.WriteValue(C003.UID);
+                                                        writer.WriteValue(Account.UID);
                                                         writer.WritePropertyName("device_id");
-                                                        writer.WriteValue(C003.SNO);
+                                                        writer.WriteValue(Account.SNO);
                                                         writer.WritePropertyName("vod_device");
                                                         writer.WriteValue("작업대 " + (Int32.Parse(Path.GetFileName(FNPATH).Substring(1, 1)) + 1).ToString());
                                                         writer.WritePropertyName("device_no");
                                                         writer.WriteValue(Path.GetFileName(FNPATH).Substring(1, 1));
                                                         writer.WritePropertyName("server_seq");
-                                                        writer.WriteValue(C003.FLS[FTPIDNO].server_seq);
+                                                        writer.WriteValue(Account.FLS[FTPIDNO].server_seq);
                                                         writer.WritePropertyName("file_path");
-                                                        writer.WriteValue("/" + DateTime.Now.ToString("yyyyMMdd") + "/" + C003.SHOP_SEQ + "/" + C003.SNO);
+                                                        writer.WriteValue("/" + DateTime.Now.ToString("yyyyMMdd") + "/" + Account.SHOP_SEQ + "/" + Account.SNO);
                                                         writer.WritePropertyName("file_name");
                                                         writer.WriteValue(Path.GetFileName(FNPATH));
                                                         writer.WritePropertyName("courier_code");
-                                                        string CC = C001._iniGet("SET", "CourierCode", item);
+                                                        string CC = IniFile._iniGet("SET", "CourierCode", item);
                                                         if (CC != "(NONE)")
                                                             writer.WriteValue(CC);
                                                         else
@@ -249,7 +249,7 @@ namespace WebCam
                                                         // The stored value must be 0 to 3, mapping to T, B,
                                                         // L and R. Any other value makes the array lookup
                                                         // throw.
-                                                        writer.WriteValue(invoice_location[Int32.Parse(C001._iniGet("SET", "invoice_location", item))]);
+                                                        writer.WriteValue(invoice_location[Int32.Parse(IniFile._iniGet("SET", "invoice_location", item))]);
                                                         writer.WritePropertyName("rec_start_dts");
                                                         writer.WriteValue(rec_start_dts);
                                                         writer.WritePropertyName("rec_end_dts");
@@ -275,22 +275,22 @@ namespace WebCam
 
                                                         //동작시간, 송장번호, 송장영역 추가 (2021.03.09)
                                                         writer.WritePropertyName("move_time_ms");
-                                                        writer.WriteValue(C001._iniGet("SET", "MoveTime", item));
+                                                        writer.WriteValue(IniFile._iniGet("SET", "MoveTime", item));
                                                         writer.WritePropertyName("reco_invoice_no");
-                                                        writer.WriteValue(C001._iniGet("SET", "TransNo", item));
+                                                        writer.WriteValue(IniFile._iniGet("SET", "TransNo", item));
                                                         writer.WritePropertyName("reco_coordinates");
-                                                        writer.WriteValue(C001._iniGet("SET", "BOXXY", item));
+                                                        writer.WriteValue(IniFile._iniGet("SET", "BOXXY", item));
 
                                                         writer.WriteEnd();
                                                     }
                                                     try
                                                     {
                                                         //웹 연동
-                                                        string uploadUrl = C001.urlstr + "/api/upload_info/";
+                                                        string uploadUrl = IniFile.urlstr + "/api/upload_info/";
 
                                                         WebClient jsonclient = new WebClient();
                                                         jsonclient.Headers.Clear();
-                                                        jsonclient.Headers.Add("Authorization", "Bearer " + C003.token);
+                                                        jsonclient.Headers.Add("Authorization", "Bearer " + Account.token);
                                                         jsonclient.QueryString.Clear();
                                                         jsonclient.QueryString.Add("upload_info", sw.ToString());
                                                         byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
@@ -302,7 +302,7 @@ namespace WebCam
                                                             // Setting REC to "T" and renaming the INI to T_
                                                             // keeps the video on disk until the server reports
                                                             // it processed. DeleteTimer_Tick checks this.
-                                                            C001._iniWrite("SET", "REC", "T", item);
+                                                            IniFile._iniWrite("SET", "REC", "T", item);
                                                             TXT_ADD(Path.GetFileName(FNPATH) + " : 전송완료");
                                                             lbTrans.Text = "대기중....";
                                                             UPLOADMODE = false;
@@ -322,7 +322,7 @@ namespace WebCam
                                                                 // like a "pass".
                                                                 if (jObject["messages"].ToString() == "업로드 된 파일이 있습니다.")
                                                                 {
-                                                                    C001._iniWrite("SET", "REC", "T", item);
+                                                                    IniFile._iniWrite("SET", "REC", "T", item);
                                                                     TXT_ADD(Path.GetFileName(FNPATH) + " : 전송완료");
                                                                     lbTrans.Text = "대기중....";
                                                                     UPLOADMODE = false;
@@ -404,7 +404,7 @@ namespace WebCam
                         TXT_ADD("FTP 서버 연결실패. 재접속 시도중");
                         // When no server in the list accepts a connection, the list is loaded
                         // again so the next run can use the new entries.
-                        C003.FTPLISTLOAD();
+                        Account.FTPLISTLOAD();
                     }
                 }
             }
@@ -422,7 +422,7 @@ namespace WebCam
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing is refused while an upload run is active, unless the service has expired.
-            if (FTPUPMODE != "" && ! C003.expired)
+            if (FTPUPMODE != "" && ! Account.expired)
             {
                 MessageBox.Show("전송 완료 후 종료 하세요");
                 e.Cancel = true;
@@ -457,35 +457,35 @@ namespace WebCam
         {
             bool rv = false;
             try {
-                if (!C003.ServiceCheckLoad()) {
-                    showMessage = C003.SCHK.message + Environment.NewLine + "사이트로 이동하시겠습니까?";
+                if (!Account.ServiceCheckLoad()) {
+                    showMessage = Account.SCHK.message + Environment.NewLine + "사이트로 이동하시겠습니까?";
                     return rv;
                 }
                 
                 this.Invoke(new MethodInvoker(() => {
                     // Minutes are shown as hours plus the remainder. For example, 150 gives "2시간
                     // 30분" and 120 gives only the hours.
-                    lb_ServiceInfo.Text = "계약 시간 : " + (C003.SCHK.total_min / 60).ToString() + "시간 " + (C003.SCHK.total_min % 60 == 0 ? "" : (C003.SCHK.total_min % 60).ToString() + "분")+
-                                Environment.NewLine + "잔여 시간 : " + (C003.SCHK.remain_min / 60).ToString() + "시간" + (C003.SCHK.remain_min % 60 == 0 ? "" : " " + (C003.SCHK.remain_min % 60).ToString() + "분")+
-                                Environment.NewLine + "금일 사용 : " + (C003.SCHK.today_use_min / 60).ToString() + "시간" + (C003.SCHK.today_use_min % 60 == 0 ? "" : " " + (C003.SCHK.today_use_min % 60).ToString() + "분")
+                    lb_ServiceInfo.Text = "계약 시간 : " + (Account.SCHK.total_min / 60).ToString() + "시간 " + (Account.SCHK.total_min % 60 == 0 ? "" : (Account.SCHK.total_min % 60).ToString() + "분")+
+                                Environment.NewLine + "잔여 시간 : " + (Account.SCHK.remain_min / 60).ToString() + "시간" + (Account.SCHK.remain_min % 60 == 0 ? "" : " " + (Account.SCHK.remain_min % 60).ToString() + "분")+
+                                Environment.NewLine + "금일 사용 : " + (Account.SCHK.today_use_min / 60).ToString() + "시간" + (Account.SCHK.today_use_min % 60 == 0 ? "" : " " + (Account.SCHK.today_use_min % 60).ToString() + "분")
                             ;
                     // Under 10 remaining minutes is the same limit at which ServiceCheckTimer_Tick
-                    // sets C003.expired. The message states that uploads stop.
-                    if (C003.SCHK.remain_min < 10) {
+                    // sets Account.expired. The message states that uploads stop.
+                    if (Account.SCHK.remain_min < 10) {
                         txtInfo.Text = " 잔여시간 부족으로 영상이 업로드 되지 않습니다." + Environment.NewLine + " 요금제를 변경하시기 바랍니다.";
                         txtInfo.ForeColor = Color.Yellow;
                         pic_WarningMark.Visible = true;
-                        if (C003.SCHK.goto_url.Length > 0)
-                            urlGoToService = C003.SCHK.goto_url;
+                        if (Account.SCHK.goto_url.Length > 0)
+                            urlGoToService = Account.SCHK.goto_url;
                         WaringTimer.Enabled = true;
                         btn_GoWeb.Visible = true;
                     }
-                    else if (C003.SCHK.remain_min < C003.SCHK.total_min / 10) {
-                        txtInfo.Text = $" 잔여 시간이 {C003.SCHK.remain_min}분 남았습니다." + Environment.NewLine + " 요금제를 변경하거나 녹화시간을 줄여주세요.";
+                    else if (Account.SCHK.remain_min < Account.SCHK.total_min / 10) {
+                        txtInfo.Text = $" 잔여 시간이 {Account.SCHK.remain_min}분 남았습니다." + Environment.NewLine + " 요금제를 변경하거나 녹화시간을 줄여주세요.";
                         txtInfo.ForeColor = Color.Yellow;
                         pic_WarningMark.Visible = true;
-                        if (C003.SCHK.goto_url.Length > 0)
-                            urlGoToService = C003.SCHK.goto_url;
+                        if (Account.SCHK.goto_url.Length > 0)
+                            urlGoToService = Account.SCHK.goto_url;
                         WaringTimer.Enabled = true;
                         btn_GoWeb.Visible = true;
                     }
@@ -712,20 +712,20 @@ namespace WebCam
         }
 
         /// <summary>
-        /// C003.expired is true when the status cannot be loaded or fewer than 10 minutes remain.
+        /// Account.expired is true when the status cannot be loaded or fewer than 10 minutes remain.
         /// While it is true, the form may close even during an upload.
         /// </summary>
         private void ServiceCheckTimer_Tick(object sender, EventArgs e)
         {
             string msg = "";
             if (!ServiceCheck(ref msg)) {
-                C003.expired = true;
-                TXT_ADD(C003.SCHK.message);
+                Account.expired = true;
+                TXT_ADD(Account.SCHK.message);
             } else {
-                if (C003.SCHK.remain_min < 10)
-                    C003.expired = true;
+                if (Account.SCHK.remain_min < 10)
+                    Account.expired = true;
                 else
-                    C003.expired = false;
+                    Account.expired = false;
             }
         }
 
@@ -799,17 +799,17 @@ namespace WebCam
                             writer.Formatting = Newtonsoft.Json.Formatting.Indented;
                             writer.WriteStartObject();
                             writer.WritePropertyName("shop_id");
-                            writer.WriteValue(C003.UID);
+                            writer.WriteValue(Account.UID);
                             writer.WritePropertyName("device_id");
-                            writer.WriteValue(C003.SNO);
+                            writer.WriteValue(Account.SNO);
                             writer.WritePropertyName("filename");
                             writer.WriteValue(Path.GetFileName(SS1));
                             writer.WriteEnd();
                         }
-                        String uploadUrl = C001.urlstr + "/api/vodloadcheck/";
+                        String uploadUrl = IniFile.urlstr + "/api/vodloadcheck/";
                         WebClient jsonclient = new WebClient();
                         jsonclient.Headers.Clear();
-                        jsonclient.Headers.Add("Authorization", "Bearer " + C003.token);
+                        jsonclient.Headers.Add("Authorization", "Bearer " + Account.token);
                         jsonclient.QueryString.Clear();
                         jsonclient.QueryString.Add("upload_info", sw.ToString());
                         byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
@@ -879,22 +879,22 @@ namespace WebCam
 
         /// <summary>
         /// This request sends the stored user id and password instead of the bearer header. On
-        /// "pass" it replaces C003.token for all later calls. Otherwise it only logs the server
+        /// "pass" it replaces Account.token for all later calls. Otherwise it only logs the server
         /// message.
         /// </summary>
         private void RefreshToken()
         {
-            string uploadUrl = C001.urlstr + "/api/token/"; //get token api
+            string uploadUrl = IniFile.urlstr + "/api/token/"; //get token api
             WebClient jsonclient = new WebClient();
             jsonclient.QueryString.Clear();
-            jsonclient.QueryString.Add("user_id", C003.UID);
-            jsonclient.QueryString.Add("password", C003.PWD);
+            jsonclient.QueryString.Add("user_id", Account.UID);
+            jsonclient.QueryString.Add("password", Account.PWD);
             byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
             string jsonStr = Encoding.UTF8.GetString(response);
             JObject jObject = JObject.Parse(jsonStr.ToString());
             if (jObject["code"].ToString() == "pass")
             {
-                C003.token = jObject["data"]["access_token"].ToString();
+                Account.token = jObject["data"]["access_token"].ToString();
             }
             else
             {
@@ -913,7 +913,7 @@ namespace WebCam
             // accumulate in barscan until Enter arrives.
             if (e.KeyChar == 0x0d)
             {
-                if (C003.DataScanMode == "Y" && BSMODE == "R")
+                if (Account.DataScanMode == "Y" && BSMODE == "R")
                 {
                     // The check runs on a background thread, and the scanned text is passed as the
                     // thread argument so the reset below does not affect it.
@@ -921,11 +921,11 @@ namespace WebCam
                     wthread.IsBackground = true;
                     wthread.Start(barscan);
                 }
-                else if (C003.DataScanMode == "Y" && BSMODE == "")
+                else if (Account.DataScanMode == "Y" && BSMODE == "")
                 {
-                    // The courier list entry at position n corresponds to C003.COUS[n - 1]. The
+                    // The courier list entry at position n corresponds to Account.COUS[n - 1]. The
                     // scan is stored for camera 0 only if it passes that courier's check.
-                    if (cboCourier[0].SelectedIndex > 0 && TransNo_Check(barscan, C003.COUS[cboCourier[0].SelectedIndex - 1].CHK_MODE)) {
+                    if (cboCourier[0].SelectedIndex > 0 && TransNo_Check(barscan, Account.COUS[cboCourier[0].SelectedIndex - 1].CHK_MODE)) {
                         SNO[0] = barscan;
                     }
                         

@@ -321,7 +321,7 @@ namespace WebCam
             lb_Version.Text = "Ver : " + ver.ToString();
 
             // In scan mode only the first camera row is shown, at twice the normal 46 px height.
-            if (C003.DataScanMode == "Y")
+            if (Account.DataScanMode == "Y")
             {
                 pan1.Height = 92;
                 pan2.Height = 0; pan2.Visible = false;
@@ -361,38 +361,38 @@ namespace WebCam
 
             for (int i = 0; i < 4; i++)
             {
-                string CNM = C001._iniGet(i.ToString(), "CAMNM", Application.StartupPath + "\\Config.ini");
+                string CNM = IniFile._iniGet(i.ToString(), "CAMNM", Application.StartupPath + "\\Config.ini");
                 // Settings stored per serial number in CAMSet.ini take priority. The slot section
                 // in Config.ini is used when the serial has no AutoFocus entry or the slot has no
                 // CAMNM. Here "(NONE)" is treated as "no value".
-                if (C001._iniGet(CNM, "AutoFocus", Application.StartupPath + "\\CAMSet.ini") != "(NONE)" && CNM!="(NONE)")
+                if (IniFile._iniGet(CNM, "AutoFocus", Application.StartupPath + "\\CAMSet.ini") != "(NONE)" && CNM!="(NONE)")
                 {
                     // On a dictionary, FirstOrDefault yields a null Key when no attached device
                     // has this serial. The matching loop below then finds nothing and the slot
                     // stays on the blank entry.
                     CAMNM[i] = dicDevice.FirstOrDefault(x =>
                         x.Value.SerialNumber == CNM).Key;
-                    chkA[i].Checked = (C001._iniGet(CNM, "AutoFocus", Application.StartupPath + "\\CAMSet.ini") == "true" ? true : false);
-                    cboF[i].Text = C001._iniGet(CNM, "FourCC", Application.StartupPath + "\\CAMSet.ini");
-                    txtA[i].Text = C001._iniGet(CNM, "ATX", Application.StartupPath + "\\CAMSet.ini");
-                    txtB[i].Text = C001._iniGet(CNM, "BTX", Application.StartupPath + "\\CAMSet.ini");
-                    c[i].Checked = (C001._iniGet(CNM, "VCHK", Application.StartupPath + "\\CAMSet.ini") == "true" ? true : false);
-                    cboS[i].Text = C001._iniGet(CNM, "Size", Application.StartupPath + "\\CAMSet.ini");
-                    cboXY[i].Text = C001._iniGet(CNM, "BOX", Application.StartupPath + "\\CAMSet.ini");
-                    cboDetectSize[i].Text = C001._iniGet(CNM, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
+                    chkA[i].Checked = (IniFile._iniGet(CNM, "AutoFocus", Application.StartupPath + "\\CAMSet.ini") == "true" ? true : false);
+                    cboF[i].Text = IniFile._iniGet(CNM, "FourCC", Application.StartupPath + "\\CAMSet.ini");
+                    txtA[i].Text = IniFile._iniGet(CNM, "ATX", Application.StartupPath + "\\CAMSet.ini");
+                    txtB[i].Text = IniFile._iniGet(CNM, "BTX", Application.StartupPath + "\\CAMSet.ini");
+                    c[i].Checked = (IniFile._iniGet(CNM, "VCHK", Application.StartupPath + "\\CAMSet.ini") == "true" ? true : false);
+                    cboS[i].Text = IniFile._iniGet(CNM, "Size", Application.StartupPath + "\\CAMSet.ini");
+                    cboXY[i].Text = IniFile._iniGet(CNM, "BOX", Application.StartupPath + "\\CAMSet.ini");
+                    cboDetectSize[i].Text = IniFile._iniGet(CNM, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
                 }
                 
                 else
                 {
-                    CAMNM[i] = C001._iniGet(i.ToString(), "CAMNM", Application.StartupPath + "\\Config.ini");
-                    chkA[i].Checked = (C001._iniGet(i.ToString(), "AutoFocus", Application.StartupPath + "\\Config.ini") == "true" ? true : false);
-                    cboF[i].Text = C001._iniGet(i.ToString(), "FourCC", Application.StartupPath + "\\Config.ini");
-                    txtA[i].Text = C001._iniGet(i.ToString(), "ATX", Application.StartupPath + "\\Config.ini");
-                    txtB[i].Text = C001._iniGet(i.ToString(), "BTX", Application.StartupPath + "\\Config.ini");
-                    c[i].Checked = (C001._iniGet(i.ToString(), "VCHK", Application.StartupPath + "\\Config.ini") == "true" ? true : false);
-                    cboS[i].Text = C001._iniGet(i.ToString(), "Size", Application.StartupPath + "\\Config.ini");
-                    cboXY[i].Text = C001._iniGet(i.ToString(), "BOX", Application.StartupPath + "\\Config.ini");
-                    cboDetectSize[i].Text = C001._iniGet(CNM, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
+                    CAMNM[i] = IniFile._iniGet(i.ToString(), "CAMNM", Application.StartupPath + "\\Config.ini");
+                    chkA[i].Checked = (IniFile._iniGet(i.ToString(), "AutoFocus", Application.StartupPath + "\\Config.ini") == "true" ? true : false);
+                    cboF[i].Text = IniFile._iniGet(i.ToString(), "FourCC", Application.StartupPath + "\\Config.ini");
+                    txtA[i].Text = IniFile._iniGet(i.ToString(), "ATX", Application.StartupPath + "\\Config.ini");
+                    txtB[i].Text = IniFile._iniGet(i.ToString(), "BTX", Application.StartupPath + "\\Config.ini");
+                    c[i].Checked = (IniFile._iniGet(i.ToString(), "VCHK", Application.StartupPath + "\\Config.ini") == "true" ? true : false);
+                    cboS[i].Text = IniFile._iniGet(i.ToString(), "Size", Application.StartupPath + "\\Config.ini");
+                    cboXY[i].Text = IniFile._iniGet(i.ToString(), "BOX", Application.StartupPath + "\\Config.ini");
+                    cboDetectSize[i].Text = IniFile._iniGet(CNM, "BoxSize", Application.StartupPath + "\\CAMSet.ini");
                 }
             }
             
@@ -414,19 +414,19 @@ namespace WebCam
                 }
             }
 
-            C003.SYS_INFO();
+            Account.SYS_INFO();
 
             string defective="";
             if (!ServiceCheck(ref defective))
             {
-                C003.expired = true;
-                TXT_ADD(C003.SCHK.message);
+                Account.expired = true;
+                TXT_ADD(Account.SCHK.message);
             }
             else
             {
                 // An account with 9 minutes left counts as expired; one with 10 minutes does not.
-                if (C003.SCHK.remain_min < 10) C003.expired = true;
-                else C003.expired = false;
+                if (Account.SCHK.remain_min < 10) Account.expired = true;
+                else Account.expired = false;
             }
 
             StringBuilder sb = new StringBuilder();
@@ -441,17 +441,17 @@ namespace WebCam
 
                 jw.WriteStartObject();
                 jw.WritePropertyName("shop_id");
-                jw.WriteValue(C003.UID);
+                jw.WriteValue(Account.UID);
                 jw.WritePropertyName("device_id");
-                jw.WriteValue(C003.SNO);
+                jw.WriteValue(Account.SNO);
                 jw.WritePropertyName("device_nm");
-                jw.WriteValue(C003.ComputerName);
+                jw.WriteValue(Account.ComputerName);
                 jw.WritePropertyName("device_os");
-                jw.WriteValue(C003.device_os);
+                jw.WriteValue(Account.device_os);
                 jw.WritePropertyName("device_cpu");
-                jw.WriteValue(C003.device_cpu);
+                jw.WriteValue(Account.device_cpu);
                 jw.WritePropertyName("device_memory");
-                jw.WriteValue(C003.device_memory);
+                jw.WriteValue(Account.device_memory);
                 jw.WriteEnd();
             }
 
@@ -459,11 +459,11 @@ namespace WebCam
             // missing "code" field, or any code other than "pass".
             try
             {
-                string API_URL = C001.urlstr + "/api/device_info/";
+                string API_URL = IniFile.urlstr + "/api/device_info/";
                 WebClient wc = new WebClient();
 
                 wc.Headers.Clear();
-                wc.Headers.Add("Authorization", "Bearer " + C003.token);
+                wc.Headers.Add("Authorization", "Bearer " + Account.token);
                 wc.QueryString.Clear();
                 wc.QueryString.Add("device_info", sw.ToString());
 
@@ -480,7 +480,7 @@ namespace WebCam
 
                         if (result == DialogResult.OK)
                         {
-                            if(C003.SCHK.goto_url.Length>0) Process.Start(returnjson["data"]["url"].ToString());
+                            if(Account.SCHK.goto_url.Length>0) Process.Start(returnjson["data"]["url"].ToString());
                         }
                     }
                     else MessageBox.Show("시스템 정보로드 오류");
@@ -526,9 +526,9 @@ namespace WebCam
             ParameterFiles = Directory.GetFiles(Application.StartupPath + "\\VOD", "C*.INI");
             foreach (string fn in ParameterFiles)
             {
-                if (C001._iniGet("SET", "REC", fn) != "E")
+                if (IniFile._iniGet("SET", "REC", fn) != "E")
                 {
-                    C001._iniWrite("SET", "REC", "E", fn);
+                    IniFile._iniWrite("SET", "REC", "E", fn);
                 }
             }
 
@@ -550,12 +550,12 @@ namespace WebCam
             cboCourier3.Items.Add("");
             cboCourier4.Items.Add("");
 
-            for (int i = 0; i < C003.COUCNT; i++)
+            for (int i = 0; i < Account.COUCNT; i++)
             {
-                cboCourier1.Items.Add(C003.COUS[i].COURIER_NAME);
-                cboCourier2.Items.Add(C003.COUS[i].COURIER_NAME);
-                cboCourier3.Items.Add(C003.COUS[i].COURIER_NAME);
-                cboCourier4.Items.Add(C003.COUS[i].COURIER_NAME);
+                cboCourier1.Items.Add(Account.COUS[i].COURIER_NAME);
+                cboCourier2.Items.Add(Account.COUS[i].COURIER_NAME);
+                cboCourier3.Items.Add(Account.COUS[i].COURIER_NAME);
+                cboCourier4.Items.Add(Account.COUS[i].COURIER_NAME);
             }
 
             // 택배사 선택
@@ -566,10 +566,10 @@ namespace WebCam
 
             for(int i=0;i<4;i++)
             {
-                string couriernm = C001._iniGet(i.ToString(), "COURIER", Application.StartupPath + "\\Config.ini");
+                string couriernm = IniFile._iniGet(i.ToString(), "COURIER", Application.StartupPath + "\\Config.ini");
                 if (!couriernm.Equals("(NONE)"))
                 {
-                    for(int j=0; j< C003.COUCNT + 1; j++)
+                    for(int j=0; j< Account.COUCNT + 1; j++)
                     {
                         if(cboCourier[i].Items[j].ToString()== couriernm)
                         {
@@ -583,11 +583,11 @@ namespace WebCam
             // A value of "1" turns the option on and any other value turns it off. The next two
             // lines then switch it back on when the key is absent, so a fresh install starts with
             // both options checked.
-            chkvoice.Checked = (C001._iniGet("BarScan", "Voice", Application.StartupPath + "\\Config.ini") == "1" ? true : false);
-            chkcolor.Checked = (C001._iniGet("BarScan", "Color", Application.StartupPath + "\\Config.ini") == "1" ? true : false);
+            chkvoice.Checked = (IniFile._iniGet("BarScan", "Voice", Application.StartupPath + "\\Config.ini") == "1" ? true : false);
+            chkcolor.Checked = (IniFile._iniGet("BarScan", "Color", Application.StartupPath + "\\Config.ini") == "1" ? true : false);
 
-            chkvoice.Checked = (C001._iniGet("BarScan", "Voice", Application.StartupPath + "\\Config.ini") == "(NONE)" ? true : chkvoice.Checked);
-            chkcolor.Checked = (C001._iniGet("BarScan", "Color", Application.StartupPath + "\\Config.ini") == "(NONE)" ? true : chkcolor.Checked);
+            chkvoice.Checked = (IniFile._iniGet("BarScan", "Voice", Application.StartupPath + "\\Config.ini") == "(NONE)" ? true : chkvoice.Checked);
+            chkcolor.Checked = (IniFile._iniGet("BarScan", "Color", Application.StartupPath + "\\Config.ini") == "(NONE)" ? true : chkcolor.Checked);
         }
 
         /// <summary>

@@ -15,21 +15,21 @@ public class RecordingTests
         foreach (string serial in new[] { "SN0001", "SN0002" })
         {
             string ini = Stand.Dir + "\\CAMSet.ini";
-            C001._iniWrite(serial, "AutoFocus", "false", ini);
-            C001._iniWrite(serial, "FourCC", "MJPG", ini);
-            C001._iniWrite(serial, "ATX", "0", ini);
-            C001._iniWrite(serial, "BTX", "128", ini);
-            C001._iniWrite(serial, "VCHK", "true", ini);
-            C001._iniWrite(serial, "Size", "1920*1080", ini);
-            C001._iniWrite(serial, "Box", "상", ini);
-            C001._iniWrite(serial, "BoxSize", "중", ini);
-            C001._iniWrite(serial, "MIMG", serial + ".JPG", ini);
-            C001._iniWrite(serial, "BOXXY", "480,1,960,507", ini);
+            IniFile._iniWrite(serial, "AutoFocus", "false", ini);
+            IniFile._iniWrite(serial, "FourCC", "MJPG", ini);
+            IniFile._iniWrite(serial, "ATX", "0", ini);
+            IniFile._iniWrite(serial, "BTX", "128", ini);
+            IniFile._iniWrite(serial, "VCHK", "true", ini);
+            IniFile._iniWrite(serial, "Size", "1920*1080", ini);
+            IniFile._iniWrite(serial, "Box", "상", ini);
+            IniFile._iniWrite(serial, "BoxSize", "중", ini);
+            IniFile._iniWrite(serial, "MIMG", serial + ".JPG", ini);
+            IniFile._iniWrite(serial, "BOXXY", "480,1,960,507", ini);
         }
-        for (int i = 0; i < 4; i++) C001._iniWrite(i.ToString(), null, null, Stand.Dir + "\\Config.ini");
+        for (int i = 0; i < 4; i++) IniFile._iniWrite(i.ToString(), null, null, Stand.Dir + "\\Config.ini");
         Directory.CreateDirectory(Path.Combine(Stand.Dir, "VOD"));
         // No upload run during these tests: the upload timer starts only with a server list.
-        C003.FLS = null;
+        Account.FLS = null;
         var main = new frmMain();
         main.Show();
         Application.DoEvents();
@@ -57,15 +57,15 @@ public class RecordingTests
         using (frmMain main = OpenMain())
         {
             string ini = RecordOneClip(main, "DeskCam");
-            Assert.Equal("123456789013", C001._iniGet("SET", "TransNo", ini));
-            Assert.Equal("N", C001._iniGet("SET", "TransNoRead", ini));
-            Assert.Equal("E", C001._iniGet("SET", "REC", ini));
-            Assert.Equal("N", C001._iniGet("SET", "Connect", ini));
-            Assert.Equal("02", C001._iniGet("SET", "CourierCode", ini));
-            Assert.Equal("0", C001._iniGet("SET", "invoice_location", ini));
-            Assert.Equal("480,1,960,507", C001._iniGet("SET", "BOXXY", ini));
-            Assert.NotEqual("(NONE)", C001._iniGet("SET", "rec_end_dts", ini));
-            Assert.True(int.Parse(C001._iniGet("SET", "TIME", ini)) >= 3);
+            Assert.Equal("123456789013", IniFile._iniGet("SET", "TransNo", ini));
+            Assert.Equal("N", IniFile._iniGet("SET", "TransNoRead", ini));
+            Assert.Equal("E", IniFile._iniGet("SET", "REC", ini));
+            Assert.Equal("N", IniFile._iniGet("SET", "Connect", ini));
+            Assert.Equal("02", IniFile._iniGet("SET", "CourierCode", ini));
+            Assert.Equal("0", IniFile._iniGet("SET", "invoice_location", ini));
+            Assert.Equal("480,1,960,507", IniFile._iniGet("SET", "BOXXY", ini));
+            Assert.NotEqual("(NONE)", IniFile._iniGet("SET", "rec_end_dts", ini));
+            Assert.True(int.Parse(IniFile._iniGet("SET", "TIME", ini)) >= 3);
             Assert.True(new FileInfo(Path.ChangeExtension(ini, ".avi")).Length > 0);
             Assert.True(Stand.Field<Button>(main, "butS").Enabled);
         }
@@ -93,8 +93,8 @@ public class RecordingTests
             Assert.Empty(Directory.GetFiles(vod, "P_*.INI"));
             string[] clips = Directory.GetFiles(vod, "C*.INI");
             Assert.Equal(2, clips.Length);
-            Assert.All(clips, ini => Assert.Equal("E", C001._iniGet("SET", "REC", ini)));
-            Assert.All(clips, ini => Assert.Equal("N", C001._iniGet("SET", "Connect", ini)));
+            Assert.All(clips, ini => Assert.Equal("E", IniFile._iniGet("SET", "REC", ini)));
+            Assert.All(clips, ini => Assert.Equal("N", IniFile._iniGet("SET", "Connect", ini)));
         }
     }
 
@@ -105,7 +105,7 @@ public class RecordingTests
         using (frmMain main = OpenMain())
         {
             // A saved size without '*' starts no worker, and Stop then returns.
-            C001._iniWrite("SN0001", "Size", "1920x1080", Stand.Dir + "\\CAMSet.ini");
+            IniFile._iniWrite("SN0001", "Size", "1920x1080", Stand.Dir + "\\CAMSet.ini");
             Stand.Field<ComboBox>(main, "cboVDNM1").Text = "DeskCam";
             Stand.Field<ComboBox>(main, "cboCourier1").SelectedIndex = 2;
             Stand.Call(main, "butS_Click", null, null);
@@ -129,8 +129,8 @@ public class RecordingTests
         using (OpenMain())
         {
             Assert.False(File.Exists(Path.Combine(vod, "P_C1_20260101120000.INI")));
-            Assert.Equal("E", C001._iniGet("SET", "REC", Path.Combine(vod, "C1_20260101120000.INI")));
-            Assert.Equal("E", C001._iniGet("SET", "REC", Path.Combine(vod, "C2_20260101120000.INI")));
+            Assert.Equal("E", IniFile._iniGet("SET", "REC", Path.Combine(vod, "C1_20260101120000.INI")));
+            Assert.Equal("E", IniFile._iniGet("SET", "REC", Path.Combine(vod, "C2_20260101120000.INI")));
         }
     }
 }

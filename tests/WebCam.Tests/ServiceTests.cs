@@ -23,20 +23,20 @@ public class ServiceTests
             Assert.Contains("한달 이전 영상", info.Text);
             Assert.False(Stand.Field<PictureBox>(main, "pic_WarningMark").Visible);
             Assert.False(Stand.Field<Button>(main, "btn_GoWeb").Visible);
-            Assert.False(C003.expired);
+            Assert.False(Account.expired);
 
             Tick(main, 6000, 599, 0);
             Assert.Contains("잔여 시간이 599분 남았습니다.", info.Text);
             Assert.True(Stand.Field<Button>(main, "btn_GoWeb").Visible);
             Assert.True(Stand.Field<Timer>(main, "WaringTimer").Enabled);
-            Assert.False(C003.expired);
+            Assert.False(Account.expired);
 
             Tick(main, 6000, 10, 0);
-            Assert.False(C003.expired);
+            Assert.False(Account.expired);
 
             Tick(main, 6000, 9, 0);
             Assert.Contains("잔여시간 부족으로 영상이 업로드 되지 않습니다.", info.Text);
-            Assert.True(C003.expired);
+            Assert.True(Account.expired);
         }
     }
 }

@@ -27,7 +27,7 @@ public class SettingsTests
         using (frmMain main = RecordingTests.OpenMain())
         using (var dialog = new frmCameraSetting(main))
         {
-            C001._iniWrite("SN0001", "AutoFocus", "true", Stand.Dir + "\\CAMSet.ini");
+            IniFile._iniWrite("SN0001", "AutoFocus", "true", Stand.Dir + "\\CAMSet.ini");
             string clip = Path.Combine(Stand.Dir, "webcams", "DeskCam_SN0001.avi");
             Exception failed = null;
             int captures = 0;

@@ -32,11 +32,11 @@ static class Stand
     /// <summary>Signs in as the program's start does, with Config.ini [LOGIN].</summary>
     public static bool SignIn(string user, string password, ref string msg)
     {
-        C001.urlstr = Api;
-        C003.token = "";
-        C001._iniWrite("LOGIN", "ID", user, Dir + "\\Config.ini");
-        C001._iniWrite("LOGIN", "PWD", password, Dir + "\\Config.ini");
-        return C003.LOGIN(ref msg);
+        IniFile.urlstr = Api;
+        Account.token = "";
+        IniFile._iniWrite("LOGIN", "ID", user, Dir + "\\Config.ini");
+        IniFile._iniWrite("LOGIN", "PWD", password, Dir + "\\Config.ini");
+        return Account.LOGIN(ref msg);
     }
 
     public static object Call(object target, string method, params object[] args) =>

@@ -32,7 +32,7 @@ public class UploadTests
         string stamp = DateTime.Now.ToString("HHmmssfff");
         using (frmMain main = RecordingTests.OpenMain())
         {
-            C003.FTPLISTLOAD();
+            Account.FTPLISTLOAD();
             Clip(vod, "C0_" + stamp, "E", "N", 0, 1500000);
             Clip(vod, "C1_" + stamp, "E", "N", 0, 1000000);
             Clip(vod, "C2_" + stamp, "E", "Y", 6 * 60 * 1000, 1500000);
@@ -40,9 +40,9 @@ public class UploadTests
 
             Run(main, "VOD_FTP_UPLOAD");
 
-            string stored = C003.FLS[0].root + "/" + DateTime.Now.ToString("yyyyMMdd") + "/" + C003.SHOP_SEQ + "/" + C003.SNO + "/C0_" + stamp + ".avi";
+            string stored = Account.FLS[0].root + "/" + DateTime.Now.ToString("yyyyMMdd") + "/" + Account.SHOP_SEQ + "/" + Account.SNO + "/C0_" + stamp + ".avi";
             Assert.Equal(1500000, new FileInfo(stored).Length);
-            Assert.Equal("T", C001._iniGet("SET", "REC", Path.Combine(vod, "T_C0_" + stamp + ".INI")));
+            Assert.Equal("T", IniFile._iniGet("SET", "REC", Path.Combine(vod, "T_C0_" + stamp + ".INI")));
             Assert.Contains(Stand.Stub("/stub/reported")["data"]["upload_info"], u => (string)u["file_name"] == "C0_" + stamp + ".avi" && (string)u["reco_invoice_no"] == "123456789013");
             Assert.False(File.Exists(Path.Combine(vod, "C1_" + stamp + ".INI")) || File.Exists(Path.Combine(vod, "C1_" + stamp + ".avi")));
             Assert.True(File.Exists(Path.Combine(vod, "N_C2_" + stamp + ".INI")));
@@ -68,18 +68,18 @@ public class UploadTests
             Clip(vod, "C0_" + stamp, "E", "N", 0, 1500000);
 
             // A folder that the storage user may not make.
-            C003.FTPLISTLOAD();
-            C003.FLS[0].root = "/no-such-root";
+            Account.FTPLISTLOAD();
+            Account.FLS[0].root = "/no-such-root";
             Run(main, "VOD_FTP_UPLOAD");
             Assert.Equal("", Stand.Field<string>(main, "FTPUPMODE"));
             Assert.True(File.Exists(Path.Combine(vod, "C0_" + stamp + ".INI")));
 
             // The report is refused (401): the token is renewed and the next run reports the clip.
-            C003.FTPLISTLOAD();
-            string old = C003.token;
+            Account.FTPLISTLOAD();
+            string old = Account.token;
             Stand.Stub("/stub/revoke");
             Run(main, "VOD_FTP_UPLOAD");
-            Assert.NotEqual(old, C003.token);
+            Assert.NotEqual(old, Account.token);
             Assert.True(File.Exists(Path.Combine(vod, "C0_" + stamp + ".INI")));
             Run(main, "VOD_FTP_UPLOAD");
             Assert.True(File.Exists(Path.Combine(vod, "T_C0_" + stamp + ".INI")));
@@ -94,10 +94,10 @@ public class UploadTests
         {
             File.WriteAllText(Path.Combine(vod, "N_C0_1.INI"), "[SET]\n");
             File.WriteAllText(Path.Combine(vod, "T_C0_2.INI"), "[SET]\n");
-            string old = C003.token;
+            string old = Account.token;
             Stand.Stub("/stub/revoke");
             Stand.Call(main, "DeleteTimer_Tick", null, EventArgs.Empty);
-            Assert.NotEqual(old, C003.token);
+            Assert.NotEqual(old, Account.token);
             Assert.True(File.Exists(Path.Combine(vod, "N_C0_1.INI")));
             Stand.Call(main, "DeleteTimer_Tick", null, EventArgs.Empty);
             Assert.False(File.Exists(Path.Combine(vod, "N_C0_1.INI")));

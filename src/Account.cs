@@ -15,7 +15,7 @@ namespace WebCam
     /// The account and service state: sign-in, shop and courier information, the FTP server list,
     /// the contract minutes and this PC's description.
     /// </summary>
-    public static class C003
+    public static class Account
     {
         public struct COURIER
         {
@@ -70,8 +70,8 @@ namespace WebCam
         /// </summary>
         public static bool LOGIN(ref string msg)
         {
-            UID = C001._iniGet("LOGIN", "ID", Application.StartupPath + "\\Config.ini");
-            PWD = C001._iniGet("LOGIN", "PWD", Application.StartupPath + "\\Config.ini");
+            UID = IniFile._iniGet("LOGIN", "ID", Application.StartupPath + "\\Config.ini");
+            PWD = IniFile._iniGet("LOGIN", "PWD", Application.StartupPath + "\\Config.ini");
             try
             {
                 if (!TOKEN(ref msg)) return false;
@@ -196,7 +196,7 @@ namespace WebCam
             if (token != "") wc.Headers.Add("Authorization", "Bearer " + token);
             try
             {
-                return JObject.Parse(Encoding.UTF8.GetString(wc.UploadValues(C001.urlstr + api, "POST", values)));
+                return JObject.Parse(Encoding.UTF8.GetString(wc.UploadValues(IniFile.urlstr + api, "POST", values)));
             }
             catch (WebException ex) when (renew && token != "" && (ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.Unauthorized)
             {

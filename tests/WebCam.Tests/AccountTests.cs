@@ -1,20 +1,20 @@
 using WebCam;
 using Xunit;
 
-public class C003Tests
+public class AccountTests
 {
     [Fact]
     public void SignInLoadsShopCouriersAndServers()
     {
         string msg = "";
         Assert.True(Stand.SignIn("desk1", "desk1pw", ref msg), msg);
-        Assert.NotEqual("", C003.token);
-        Assert.Equal("101", C003.SHOP_SEQ);
-        Assert.Equal("N", C003.DataScanMode);
-        Assert.Equal(4, C003.COUCNT);
-        Assert.Equal(2, C003.COUS[1].CHK_MODE);
-        Assert.Equal(1, C003.FLSCNT);
-        Assert.Equal(2222, C003.FLS[0].server_port);
+        Assert.NotEqual("", Account.token);
+        Assert.Equal("101", Account.SHOP_SEQ);
+        Assert.Equal("N", Account.DataScanMode);
+        Assert.Equal(4, Account.COUCNT);
+        Assert.Equal(2, Account.COUS[1].CHK_MODE);
+        Assert.Equal(1, Account.FLSCNT);
+        Assert.Equal(2222, Account.FLS[0].server_port);
     }
 
     [Fact]
@@ -30,14 +30,14 @@ public class C003Tests
     {
         string msg = "";
         Assert.True(Stand.SignIn("scan1", "scan1pw", ref msg), msg);
-        Assert.True(C003.ServiceCheckLoad());
-        Assert.Equal(0, C003.SCHK.remain_min);
-        Assert.Equal(5, C003.SCHK.stop_set_min);
+        Assert.True(Account.ServiceCheckLoad());
+        Assert.Equal(0, Account.SCHK.remain_min);
+        Assert.Equal(5, Account.SCHK.stop_set_min);
 
         // A token that the server no longer knows is renewed.
-        string old = C003.token;
+        string old = Account.token;
         Stand.Stub("/stub/revoke");
-        Assert.True(C003.ServiceCheckLoad(), C003.SCHK.message);
-        Assert.NotEqual(old, C003.token);
+        Assert.True(Account.ServiceCheckLoad(), Account.SCHK.message);
+        Assert.NotEqual(old, Account.token);
     }
 }

@@ -10,7 +10,7 @@ namespace WebCam
     /// INI file access and the service address. Camera threads write clip INIs while the UI reads
     /// others, so each call reads or rewrites its file whole under one lock.
     /// </summary>
-    public static class C001
+    public static class IniFile
     {
         private static readonly object iniLock = new object();
 
