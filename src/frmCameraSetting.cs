@@ -12,7 +12,7 @@ namespace WebCam {
 		frmMain main;
 		public string M_Mode = "";
 
-		int sleepTime = (int)Math.Round((double)1000 / 8);
+		int sleepTime = (int)Math.Round(1000.0 / 8);
 		const int MIN_VALUE_TICK = 1;
 		string SNO = "";
 		private TableLayoutPanel tableLayoutPanel1;
@@ -147,7 +147,7 @@ namespace WebCam {
 			// Rounds to the nearest multiple of 5, so 123 becomes 125 and 122 becomes 120.
 			double tt = Math.Round(trackBar_Focus.Value * 1.0 / 5);
 			tt *= 5;
-			tb_Focus.Text = int.Parse(tt.ToString()).ToString();
+			tb_Focus.Text = tt.ToString();
 
 
 		}
@@ -601,14 +601,14 @@ namespace WebCam {
 						// The previous bitmap is disposed before it is replaced, so each frame
 						// frees the last one.
 						if (PIC.Image != null) PIC.Image.Dispose();
-						PIC.Image = (Image)image;
+						PIC.Image = image;
 						fm.Dispose(); bm.Dispose();
 					}
 					f1.Dispose(); bb.Dispose();
 				}
 				w1++;
 				int t_msec = sleepTime - (Environment.TickCount - i);
-				if (t_msec < 0) t_msec = 1;
+				if (t_msec < 0) t_msec = MIN_VALUE_TICK;
 				msec += Environment.TickCount - i;
 				Cv2.WaitKey(1);
 				Application.DoEvents();

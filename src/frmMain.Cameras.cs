@@ -68,7 +68,7 @@ namespace WebCam
                     }
                 }));
                 // File.Delete does not throw when the per-camera temp file is absent.
-                File.Delete("TMP" + vid.vid.ToString() + ".bmp");
+                File.Delete("TMP" + vid.vid + ".bmp");
             }
         }
         /// <summary>
@@ -419,7 +419,7 @@ namespace WebCam
                     // the form closes.
                     ReT.IsBackground = true;
                     isRun[idx] = true;
-                    ReT.Start((object)vidx);
+                    ReT.Start(vidx);
                     errChk = true;
                 }
             }

@@ -39,7 +39,7 @@ namespace WebCam
                 // updated and counted.
                 for (int I = 0; I < BSCNT; I++)
                 {
-                    if (Convert.ToString(BSDATA[I].BC) == ChkBC)
+                    if (BSDATA[I].BC == ChkBC)
                     {
                         BSDATA[I].CHK = true;
                         if (chkcolor.Checked)
@@ -165,7 +165,7 @@ namespace WebCam
                 // body, not in the URL.
                 byte[] Data = CSWC.UploadValues(Url, "POST", CSWC.QueryString);
                 string Str = System.Text.Encoding.UTF8.GetString(Data);
-                JObject ItemJO = JObject.Parse(Str.ToString());
+                JObject ItemJO = JObject.Parse(Str);
 
                 // Only a "pass" response replaces BSDATA, which resets all counts, and sets BSMODE
                 // to "R". Any other code clears BSMODE. An exception logs the error and leaves

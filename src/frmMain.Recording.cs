@@ -584,7 +584,7 @@ namespace WebCam
                 else if (NowRec == "R")
                 {
                     //10 minute breack
-                    if ((int)((System.Environment.TickCount - recStartTick) / 1000) > 600)
+                    if ((System.Environment.TickCount - recStartTick) / 1000 > 600)
                     {
                         writer.Dispose();
 
@@ -865,7 +865,7 @@ namespace WebCam
                                 }
 
                                 newLoc.X = 50;
-                                newLoc.Y = (float)(70 * (cnt + 1) + 200);
+                                newLoc.Y = 70 * (cnt + 1) + 200;
                                 string bsString = BSDATA[cnt].ReSEQ.ToString() + "/" + BSDATA[cnt].SEQ.ToString() + "  " + BSDATA[cnt].NM;
                                 gra.DrawString(bsString, drawFont2, drawBrush2, newLoc);
                             }

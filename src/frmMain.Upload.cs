@@ -84,19 +84,18 @@ namespace WebCam
                         foreach (string item in INIUPLOADfile)
                         {
                             bool UPLOADMODE = true;
-                            string kfile = item;
-                            string rec_start_dts = IniFile._iniGet("SET", "rec_start_dts", kfile);
-                            string rec_end_dts = IniFile._iniGet("SET", "rec_end_dts", kfile);
+                            string rec_start_dts = IniFile._iniGet("SET", "rec_start_dts", item);
+                            string rec_end_dts = IniFile._iniGet("SET", "rec_end_dts", item);
 
                             FNPATH = item.Replace(".INI", ".avi");
                             if(Account.SCHK.stop_set_min > 0) {
-                                if(IniFile._iniGet("SET", "TransNoRead", kfile).Equals("Y")) {
+                                if(IniFile._iniGet("SET", "TransNoRead", item).Equals("Y")) {
                                     DateTime DTStart, DTEnd;
                                     DTStart = Convert.ToDateTime(rec_start_dts);
                                     DTEnd = Convert.ToDateTime(rec_end_dts);
                                     TimeSpan TS = DTEnd - DTStart;
                                     int WaitTime = 0;
-                                    if (!Int32.TryParse(IniFile._iniGet("SET", "WaitTime", kfile), out WaitTime)) WaitTime = -1;
+                                    if (!Int32.TryParse(IniFile._iniGet("SET", "WaitTime", item), out WaitTime)) WaitTime = -1;
 
                                     // WaitTime is in milliseconds and stop_set_min in minutes.
                                     // With stop_set_min = 5 the limit is 300000 ms. A missing or
@@ -108,7 +107,7 @@ namespace WebCam
                                         // leading "C" of the file name. For example, 0 gives index
                                         // 0 and "작업대 1". A non-digit gives -1, which is also the
                                         // value used below to skip the per-camera arrays.
-                                        if (!Int32.TryParse(Path.GetFileName(kfile).Substring(1, 1), out CIDX)) CIDX = -1;
+                                        if (!Int32.TryParse(Path.GetFileName(item).Substring(1, 1), out CIDX)) CIDX = -1;
                                         this.Invoke(new MethodInvoker(() => {
                                             StringBuilder sb = new StringBuilder();
                                             StringWriter sw = new StringWriter(sb);
@@ -141,10 +140,10 @@ namespace WebCam
                                             try {
                                                 byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
                                                 string jsonStr = Encoding.UTF8.GetString(response);
-                                                JObject jObject = JObject.Parse(jsonStr.ToString());
+                                                JObject jObject = JObject.Parse(jsonStr);
                                                 if (jObject["code"].ToString() == "pass") {
                                                     TXT_ADD(Path.GetFileName(FNPATH) + " : " + Account.SCHK.stop_set_min + "분 이상 움직임 없는 영상은 업로드 되지 않습니다.");
-                                                    File.Move(kfile, Path.GetDirectoryName(kfile) + "\\N_" + Path.GetFileName(kfile));
+                                                    File.Move(item, Path.GetDirectoryName(item) + "\\N_" + Path.GetFileName(item));
                                                 }
                                                 else {
                                                     if (jObject["messages"] != null) {
@@ -175,11 +174,11 @@ namespace WebCam
                                 }
                             }
 
-                            string Conn = IniFile._iniGet("SET", "Connect", kfile);
+                            string Conn = IniFile._iniGet("SET", "Connect", item);
                             // Only entries whose REC is "E" are handled. Any other value leaves
                             // both files in place untouched, and they are listed again on every
                             // run.
-                            if (IniFile._iniGet("SET", "REC", kfile) == "E") {
+                            if (IniFile._iniGet("SET", "REC", item) == "E") {
                                 FileInfo fi = new FileInfo(FNPATH);
                                 if (fi.Exists)
                                 {
@@ -206,16 +205,15 @@ namespace WebCam
                                         // the call whose count equals the local file length.
                                         Action<ulong> updateHandler = (UInt64 p) =>
                                         {
-                                            UInt64 UPB = p;
                                             double ST = Environment.TickCount - SStime;
                                             ST = ST / 1000;
                                             this.Invoke(new MethodInvoker(() =>
                                             {
-                                                lbTrans.Text = "전송 : " + UPB.ToString() + "/" + fi.Length.ToString();
+                                                lbTrans.Text = "전송 : " + p.ToString() + "/" + fi.Length.ToString();
                                                 // This is the percentage of bytes sent. For example,
                                                 // 512000 of 2048000 bytes shows 25.
-                                                progressBar1.Value = (int)((double)((double)p / (double)fi.Length) * 100.0);
-                                                if ((long)UPB == fi.Length)
+                                                progressBar1.Value = (int)((double)p / fi.Length * 100.0);
+                                                if ((long)p == fi.Length)
                                                 {
                                                     StringBuilder sb = new StringBuilder();
                                                     StringWriter sw = new StringWriter(sb);
@@ -296,7 +294,7 @@ namespace WebCam
                                                         byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
                                                         string jsonStr = Encoding.UTF8.GetString(response);
 
-                                                        JObject jObject = JObject.Parse(jsonStr.ToString());
+                                                        JObject jObject = JObject.Parse(jsonStr);
                                                         if (jObject["code"].ToString() == "pass")
                                                         {
                                                             // Setting REC to "T" and renaming the INI to T_
@@ -311,7 +309,7 @@ namespace WebCam
                                                                 beforeVideoTime[CIDX] = Convert.ToDateTime(rec_end_dts);
                                                                 beforeVideoName[CIDX] = Path.GetFileName(FNPATH);
                                                             }
-                                                            File.Move(kfile, Path.GetDirectoryName(kfile) + "\\T_" + Path.GetFileName(kfile));
+                                                            File.Move(item, Path.GetDirectoryName(item) + "\\T_" + Path.GetFileName(item));
                                                         }
                                                         else
                                                         {
@@ -331,7 +329,7 @@ namespace WebCam
                                                                         beforeVideoTime[CIDX] = Convert.ToDateTime(rec_end_dts);
                                                                         beforeVideoName[CIDX] = Path.GetFileName(FNPATH);
                                                                     }
-                                                                    File.Move(kfile, Path.GetDirectoryName(kfile) + "\\T_" + Path.GetFileName(kfile));
+                                                                    File.Move(item, Path.GetDirectoryName(item) + "\\T_" + Path.GetFileName(item));
                                                                 }
                                                                 else
                                                                 {
@@ -442,7 +440,7 @@ namespace WebCam
                 {
                     // The updater is started with "FORCE" and this application exits. This is only
                     // reachable when no upload run is active.
-                    System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\Updater.exe", "FORCE");
+                    System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\" + updaterName, "FORCE");
                     System.Windows.Forms.Application.Exit();
                 }
             }
@@ -814,7 +812,7 @@ namespace WebCam
                         jsonclient.QueryString.Add("upload_info", sw.ToString());
                         byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
                         string jsonStr = Encoding.UTF8.GetString(response);
-                        JObject jObject = JObject.Parse(jsonStr.ToString());
+                        JObject jObject = JObject.Parse(jsonStr);
                         if (jObject["code"].ToString() == "pass")
                         {
                             // If processYn is anything other than "Y", both files are kept and
@@ -891,7 +889,7 @@ namespace WebCam
             jsonclient.QueryString.Add("password", Account.PWD);
             byte[] response = jsonclient.UploadValues(uploadUrl, "POST", jsonclient.QueryString);
             string jsonStr = Encoding.UTF8.GetString(response);
-            JObject jObject = JObject.Parse(jsonStr.ToString());
+            JObject jObject = JObject.Parse(jsonStr);
             if (jObject["code"].ToString() == "pass")
             {
                 Account.token = jObject["data"]["access_token"].ToString();

@@ -318,7 +318,7 @@ namespace WebCam
                 urlGoToService = "http://wwwdev.belmevex.kr/";
             }
 
-            lb_Version.Text = "Ver : " + ver.ToString();
+            lb_Version.Text = "Ver : " + ver;
 
             // In scan mode only the first camera row is shown, at twice the normal 46 px height.
             if (Account.DataScanMode == "Y")
@@ -470,7 +470,7 @@ namespace WebCam
                 var response = wc.UploadValues(API_URL, "POST", wc.QueryString);
                 string responseInString = System.Text.Encoding.UTF8.GetString(response);
 
-                JObject returnjson = JObject.Parse(responseInString.ToString());
+                JObject returnjson = JObject.Parse(responseInString);
 
                 if (returnjson["code"].ToString() != "pass")
                 {
